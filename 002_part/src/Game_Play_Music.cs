@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps one music object alive across scenes and starts the music only once per session.
+/// </summary>
+public class Game_Play_Music : MonoBehaviour {
+
+	void Start(){
+		GameObject[] objs = GameObject.FindGameObjectsWithTag ("SoundObject");
+
+		// When a scene load brings in another object tagged SoundObject, the one at index 1 is
+		// destroyed; which one that is depends on the order FindGameObjectsWithTag returns.
+		if (objs.Length > 1)
+			Destroy (objs [1]);
+
+		// The static flag stops the music from restarting when the scene is loaded again.
+		if (!Game_Stats.PlayMusic) {
+			GetComponent<AudioSource> ().Play ();
+			Game_Stats.PlayMusic = true;
+		}
+
+		DontDestroyOnLoad (this.gameObject);
+	}
+}

@@ -1,6 +1,6 @@
 // Each test starts from a cleared scene, time and PlayerPrefs, with the game's static state as at
 // start-up; the scripts share that state, so the tests run one at a time.
-using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -10,16 +10,15 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public abstract class SceneTest {
+	static readonly Dictionary<FieldInfo, object> startValues = typeof(Game_Stats).Assembly.GetTypes()
+		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+		.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+
 	protected SceneTest() {
 		EngineHost.Reset();
 		PlayerPrefs.DeleteAll();
-		foreach (Type type in typeof(Game_Stats).Assembly.GetTypes()) {
-			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-				if (!field.IsLiteral && !field.IsInitOnly)
-					field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-			if (type.TypeInitializer != null)
-				type.TypeInitializer.Invoke(null, null);
-		}
+		foreach (KeyValuePair<FieldInfo, object> start in startValues)
+			start.Key.SetValue(null, start.Value);
 	}
 
 	protected static GameObject Obj(string name, string tag = "Untagged", Transform parent = null) {
@@ -63,5 +62,41 @@ public abstract class SceneTest {
 
 	protected static string[] Played(GameObject obj) {
 		return obj.GetComponent<Animator>().playedStates.ToArray();
+	}
+
+	/// <summary>Gives each unset public GameObject field of a script an object named after the field.</summary>
+	protected static void Fill(MonoBehaviour script) {
+		foreach (FieldInfo field in script.GetType().GetFields())
+			if (field.FieldType == typeof(GameObject) && field.GetValue(script) == null)
+				field.SetValue(script, Obj(field.Name));
+	}
+
+	protected static Animator Animated(GameObject obj, bool enabled = true) {
+		Animator animator = obj.AddComponent<Animator>();
+		animator.enabled = enabled;
+		return animator;
+	}
+
+	/// <summary>The Play scene's game logic with its labels, rooms, phone, move-button panels and fade.</summary>
+	protected static Game_Logick Logick() {
+		Sounds();
+		Speaker("OtherSound");
+		Game_Logick logick = Add<Game_Logick>("Game_Logick");
+		Fill(logick);
+		foreach (GameObject label in new[] { logick.NameNight, logick.NameZombies, logick.TextMoveButton })
+			label.AddComponent<Text>();
+		foreach (GameObject room in new[] { logick.isMedkit, logick.isPhone, logick.isWeaponCupboard, logick.isFridge, logick.isWorkshop,
+			logick.isRadioStation, logick.isMiddle, logick.isUp })
+			room.SetActive(false);
+		inPhone phone = logick.RefreshPhone.AddComponent<inPhone>();
+		phone.gameObject.SetActive(false);
+		phone.LineMedikomend = Add<Image>("LineMedikomend").gameObject;
+		phone.LineBeer = Add<Image>("LineBeer").gameObject;
+		phone.TextMedikomend = Label("TextMedikomend").gameObject;
+		phone.TextBeer = Label("TextBeer").gameObject;
+		logick.Fade.AddComponent<Fade_Scene>();
+		logick.Fade.AddComponent<Fade_Dead>().enabled = false;
+		Animated(logick.Fade);
+		return logick;
 	}
 }

@@ -1,5 +1,6 @@
 // Each test starts from a cleared scene, time and PlayerPrefs, with the game's static state as at
 // start-up; the scripts share that state, so the tests run one at a time.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -98,5 +99,83 @@ public abstract class SceneTest {
 		logick.Fade.AddComponent<Fade_Dead>().enabled = false;
 		Animated(logick.Fade);
 		return logick;
+	}
+
+	/// <summary>Runs frames until the condition holds, for at most the given time.</summary>
+	protected static void RunUntil(Func<bool> condition, float seconds) {
+		for (int frames = (int)(seconds / Time.fixedDeltaTime); frames > 0 && !condition(); frames--)
+			EngineHost.Frame();
+		Assert.True(condition());
+	}
+
+	protected static GameObject Prefab(string name, string tag, params Type[] components) {
+		GameObject prefab = EngineHost.Prefab(Obj(name, tag));
+		foreach (Type type in components)
+			typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(prefab, null);
+		return prefab;
+	}
+
+	/// <summary>Sounds, the scene's speakers and camera, the player with the gun models and the bullet, and the ammunition HUD.</summary>
+	protected static Play_Ammunity Armed() {
+		Sounds();
+		foreach (string tag in new[] { "OtherSound", "EnemySound", "PlayerSound" })
+			Speaker(tag);
+		GameObject camera = Obj("Camera", "MainCamera");
+		camera.AddComponent<Camera>();
+		camera.transform.position = new Vector3(0f, 2.2f, -10f);
+		GameObject player = Obj("Player", "Player");
+		player.transform.position = new Vector3(0f, 2.2f, 0f);
+		player.AddComponent<AudioSource>();
+		Player_Attack attack = player.AddComponent<Player_Attack>();
+		attack.RotatePoint = Obj("RotatePoint", "Untagged", player.transform);
+		attack.SetGun = Obj("SetGun", "Untagged", attack.RotatePoint.transform);
+		attack.SetGun.transform.position = new Vector3(0.5f, 2.2f, 0f);
+		Obj("Gun", "GUN", attack.SetGun.transform);
+		foreach (FieldInfo field in typeof(Player_Attack).GetFields().Where(f => f.Name.StartsWith("Weapon_"))) {
+			GameObject gun = Prefab(field.Name, "GUN");
+			Obj("AttackZone", "Untagged", gun.transform).transform.position = new Vector3(0.4f, 0f, 0f);
+			field.SetValue(attack, gun);
+		}
+		attack.GunLight = Prefab("GunLight", "GunLight");
+		GameObject bullet = Prefab("Bullet", "Bullet", typeof(Rigidbody2D), typeof(Player_Patron_Damage));
+		attack.Bullet = bullet.GetComponent<Rigidbody2D>();
+		Player_Patron_Damage damage = bullet.GetComponent<Player_Patron_Damage>();
+		damage.Blood = Prefab("Blood", "Blood", typeof(Instantiate_Blood_or_Boom));
+		damage.Boom = Prefab("Boom", "Boom", typeof(Instantiate_Blood_or_Boom));
+		damage.DamageText = Prefab("DamageText", "DamageText", typeof(TextMesh), typeof(UpText));
+		damage.DoubleDamageText = Prefab("DoubleDamageText", "DoubleDamageText", typeof(TextMesh), typeof(UpText));
+		damage.DamageText.GetComponent<UpText>().Speed = damage.DoubleDamageText.GetComponent<UpText>().Speed = 2;
+		Play_Ammunity ammunity = Add<Play_Ammunity>("Ammunity");
+		ammunity.Ammunity = Label("AmmunityText").gameObject;
+		ammunity.Bar = Add<Image>("AmmunityBar").gameObject;
+		return ammunity;
+	}
+
+	/// <summary>The two barricades at -x and x on the ground floor, ten level sprites each, and their warnings.</summary>
+	protected static Game_Barricade[] Barricades(float x) {
+		Animated(Obj("Attention_LEFT", "Attention_LEFT"), false);
+		Animated(Obj("Attention_RIGHT", "Attention_RIGHT"), false);
+		return new[] { Barricade("Left_Barricade", "Barricade_Left", -x), Barricade("Right_Barricade", "Barricade_Right", x) };
+	}
+
+	static Game_Barricade Barricade(string name, string tag, float x) {
+		Game_Barricade barricade = Add<Game_Barricade>(name, tag);
+		barricade.transform.position = new Vector3(x, 2.2f, 0f);
+		barricade.gameObject.AddComponent<SpriteRenderer>();
+		barricade.Bar = Obj("Bar", "Untagged", barricade.transform).transform;
+		barricade.Empty_Barricade = new Sprite { name = "Empty" };
+		barricade.Barricade_Level_Sprite = Enumerable.Range(1, 10).Select(i => new Sprite { name = "Level_" + i }).ToArray();
+		return barricade;
+	}
+
+	protected static GameObject ZombiePrefab() {
+		GameObject zombie = Prefab("Zombie", "Enemy", typeof(Enemy_Stats), typeof(Enemy_Move), typeof(Enemy_Attack), typeof(BoxCollider2D));
+		Enemy_Stats stats = zombie.GetComponent<Enemy_Stats>();
+		stats.Head = Obj("Head", "Untagged", zombie.transform);
+		stats.Head.AddComponent<SpriteRenderer>();
+		stats.Heads = new[] { new Sprite { name = "Head_1" }, new Sprite { name = "Head_2" } };
+		zombie.GetComponent<Enemy_Attack>().AttackTime = 1f;
+		Animated(Obj("Body", "Untagged", zombie.transform));
+		return zombie;
 	}
 }

@@ -9,12 +9,6 @@ public class CombatTests : SceneTest {
 		return GameObject.FindGameObjectsWithTag(tag);
 	}
 
-	static void SturdyBarricades() {
-		Game_Stats.Barricade_L_Level = Game_Stats.Barricade_R_Level = 1;
-		Game_Stats.Barricade_L_Health = Game_Stats.Barricade_R_Health = 50;
-		Game_Stats.Barricade_L_cur_Health = Game_Stats.Barricade_R_cur_Health = 50;
-	}
-
 	static Player_Patron_Damage Fire() {
 		Input.mousePosition = new Vector3(1000f, 360f, 0f);
 		Input.PressMouse();

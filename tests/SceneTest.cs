@@ -178,4 +178,55 @@ public abstract class SceneTest {
 		Animated(Obj("Body", "Untagged", zombie.transform));
 		return zombie;
 	}
+
+	/// <summary>The child at the path below the object, made where it is missing.</summary>
+	protected static GameObject Child(GameObject parent, string path) {
+		foreach (string name in path.Split('/')) {
+			Transform child = parent.transform.FindChild(name);
+			parent = child != null ? child.gameObject : Obj(name, "Untagged", parent.transform);
+		}
+		return parent;
+	}
+
+	protected static Text Label(GameObject parent, string path, string text = "") {
+		Text label = Child(parent, path).AddComponent<Text>();
+		label.text = text;
+		return label;
+	}
+
+	protected static string TextOf(GameObject parent, string path) {
+		return Child(parent, path).GetComponent<Text>().text;
+	}
+
+	protected static void SturdyBarricades() {
+		Game_Stats.Barricade_L_Level = Game_Stats.Barricade_R_Level = 1;
+		Game_Stats.Barricade_L_Health = Game_Stats.Barricade_R_Health = 50;
+		Game_Stats.Barricade_L_cur_Health = Game_Stats.Barricade_R_cur_Health = 50;
+	}
+
+	/// <summary>A home panel with its animator, its object fields filled, and the shadow, in-play panel and click element it hands back.</summary>
+	protected static T HomePanel<T>() where T : MonoBehaviour, new() {
+		T panel = Add<T>(typeof(T).Name);
+		Animated(panel.gameObject);
+		Fill(panel);
+		foreach (string name in new[] { "Shadow", "InPlay", "CircleCollider", "Bed" }) {
+			FieldInfo field = typeof(T).GetField(name);
+			if (field == null)
+				continue;
+			GameObject obj = (GameObject)field.GetValue(panel);
+			Animated(obj);
+			if (name == "CircleCollider" || name == "Bed")
+				obj.AddComponent<CircleCollider2D>().enabled = false;
+		}
+		return panel;
+	}
+
+	/// <summary>Close's common part: off clips, the click element's collider back on, moving and shooting given back.</summary>
+	protected static void AssertClosed(MonoBehaviour panel, string offClip, GameObject clickElement) {
+		Assert.Equal(offClip, Played(panel.gameObject).Last());
+		Assert.Equal("Shadow_Off", Played((GameObject)panel.GetType().GetField("Shadow").GetValue(panel)).Last());
+		Assert.Equal("inPlay_On", Played((GameObject)panel.GetType().GetField("InPlay").GetValue(panel)).Last());
+		Assert.True(clickElement.GetComponent<CircleCollider2D>().enabled);
+		Assert.False(Game_Stats.IsMovementPlayer || Game_Stats.IsNOTAttack);
+	}
 }

@@ -49,11 +49,9 @@ public bool ActivateElement;
      }else{
        GetComponent<Animator>().Play("Fridge_Hide");
      }
-		}
-
-		// These run for any collider leaving, not only the player.
 		ActivateElement = false;
    ClickElement.GetComponent<Animator>().Play("Hide_Element");
+		}
 	} 
 
 } //-------------------- class

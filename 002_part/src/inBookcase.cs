@@ -74,9 +74,8 @@ public class inBookcase : MonoBehaviour {
 	public void UpgradeDamage(){
 		if (Game_Stats.Parametr_Point >= 1 && Game_Stats.Parametr_Damage<10) {
 			SceneSound.GetComponent<AudioSource>().PlayOneShot(UpgradeParam);
-			// The gun is refreshed before the damage level is raised, so it sees the old level.
-			GetPlayAmmunity.GetComponent<Play_Ammunity>().RefreshGun();
 			Game_Stats.Parametr_Damage++;
+			GetPlayAmmunity.GetComponent<Play_Ammunity>().RefreshGun();
 			Game_Stats.Parametr_Point--;
 			Refresh ();
 		}

@@ -56,12 +56,12 @@ public class inBuildPlan : MonoBehaviour {
 	}
 
 	public void Close(){
+		Refresh ();
 		GetComponent<Animator>().Play("inBuildPlan_Off");
 		Shadow.GetComponent<Animator> ().Play ("Shadow_Off");
 		InPlay.GetComponent<Animator>().Play("inPlay_On");
 		CircleCollider.GetComponent<CircleCollider2D> ().enabled = true;
 		Game_Stats.IsMovementPlayer = false;
-		Refresh ();
 		Game_Stats.IsNOTAttack 			= false;
 	}
 

@@ -131,9 +131,10 @@ public class Game_Logick : MonoBehaviour {
 
 		// Zombies Text
 		if (FinalTimer.isFinal) {
-			// While the final timer is running, the zombie counter shows this fixed text instead
-			// of a count.
-			NameZombies.GetComponent<Text> ().text = "10:00";
+			// While the final timer is running, the zombie counter shows the time left in
+			// minutes and seconds instead of a count.
+			int TimeLeft = Mathf.CeilToInt (FinalTimer.TimerLine);
+			NameZombies.GetComponent<Text> ().text = (TimeLeft / 60) + ":" + (TimeLeft % 60).ToString ("00");
 		} else {
 			
 			var SetText = (Game_Stats.lastZombie * 2) - (Game_Stats.dieZombie);

@@ -166,6 +166,10 @@ namespace UnityEngine {
 		public static float Atan2(float y, float x) {
 			return (float)Math.Atan2(y, x);
 		}
+
+		public static int CeilToInt(float f) {
+			return (int)Math.Ceiling(f);
+		}
 	}
 
 	public static class Random {

@@ -49,11 +49,15 @@ static class Program {
 
 		Console.WriteLine("Music played: " + string.Join(", ", music.GetComponent<AudioSource>().playedClips));
 		Console.WriteLine("Thunder played: " + string.Join(", ", thunder.playedClips));
-		Console.WriteLine("Lightning sprite: " + lightning.GetComponent<SpriteRenderer>().sprite + " at x " + lightning.transform.position.x);
+		Console.WriteLine("Lightning: " + lightning.GetComponent<SpriteRenderer>().sprite + " at x " + lightning.transform.position.x);
 		Console.WriteLine("Plate animation: " + plate.GetComponent<Animator>().playedStates.Last());
 		Console.WriteLine("Scene loaded: " + Application.loadedLevelName);
-		Console.WriteLine("Night: " + Game_Stats.Night + ", lastZombie: " + Game_Stats.lastZombie);
-		Console.WriteLine("Money: " + Game_Stats.Money + ", Medikomends: " + Game_Stats.Medikomends + ", Beers: " + Game_Stats.Beers);
-		Console.WriteLine("Health: " + Game_Stats.Player_cur_Health + "/" + Game_Stats.Player_Health + ", FN level: " + Game_Stats.is_FN_Level);
+		Console.WriteLine("Night: " + Game_Stats.Night);
+		Console.WriteLine("lastZombie: " + Game_Stats.lastZombie);
+		Console.WriteLine("Money: " + Game_Stats.Money);
+		Console.WriteLine("Medikomends: " + Game_Stats.Medikomends);
+		Console.WriteLine("Beers: " + Game_Stats.Beers);
+		Console.WriteLine("Health: " + Game_Stats.Player_cur_Health + "/" + Game_Stats.Player_Health);
+		Console.WriteLine("FN level: " + Game_Stats.is_FN_Level);
 	}
 }

@@ -9,6 +9,17 @@ public class CombatTests : SceneTest {
 		return GameObject.FindGameObjectsWithTag(tag);
 	}
 
+	/// <summary>The armed player, the barricades and one zombie far to the left, on night 1.</summary>
+	static GameObject ZombieTarget() {
+		Game_Stats.Night = 1;
+		SturdyBarricades();
+		Armed();
+		Barricades(6f);
+		GameObject zombie = Object.Instantiate(ZombiePrefab(), new Vector3(-20f, 0f, 0f), Quaternion.identity);
+		EngineHost.Frame();
+		return zombie;
+	}
+
 	static Player_Patron_Damage Fire() {
 		Input.mousePosition = new Vector3(1000f, 360f, 0f);
 		Input.PressMouse();
@@ -86,14 +97,9 @@ public class CombatTests : SceneTest {
 	public void BulletHitsDamageTheZombieDoubleOnACriticalAndAKillPaysOut() {
 		Game_Stats.is_FN = true;
 		Game_Stats.is_FN_Level = 1;
-		Game_Stats.Night = 1;
 		Game_Stats.Parametr_Educate = 2;
 		Game_Stats.Money = 5;
-		SturdyBarricades();
-		Armed();
-		Barricades(6f);
-		GameObject zombie = Object.Instantiate(ZombiePrefab(), new Vector3(-20f, 0f, 0f), Quaternion.identity);
-		EngineHost.Frame();
+		GameObject zombie = ZombieTarget();
 		Enemy_Stats stats = zombie.GetComponent<Enemy_Stats>();
 		AudioSource enemySound = GameObject.FindWithTag("EnemySound").GetComponent<AudioSource>();
 		stats.Health = 10;
@@ -129,12 +135,7 @@ public class CombatTests : SceneTest {
 	public void DsrBulletsPierceFloorHitsBoomAndBulletsTextsAndBloodExpire() {
 		Game_Stats.is_DSR = true;
 		Game_Stats.is_DSR_Level = 1;
-		Game_Stats.Night = 1;
-		SturdyBarricades();
-		Armed();
-		Barricades(6f);
-		GameObject zombie = Object.Instantiate(ZombiePrefab(), new Vector3(-20f, 0f, 0f), Quaternion.identity);
-		EngineHost.Frame();
+		GameObject zombie = ZombieTarget();
 		zombie.GetComponent<Enemy_Stats>().Health = 100;
 
 		Player_Patron_Damage bullet = Fire();

@@ -25,6 +25,16 @@ public class EndTests : SceneTest {
 		return bed;
 	}
 
+	/// <summary>The fade shown playing its clip; the clip's end switches its script on, which loads the scene.</summary>
+	static void AssertFadesTo(GameObject fade, string clip, Behaviour script, string scene) {
+		Assert.True(fade.activeSelf);
+		Assert.False(fade.GetComponent<Fade_Scene>().enabled);
+		Assert.Equal(clip, Played(fade).Last());
+		script.enabled = true;
+		EngineHost.Frame();
+		Assert.Equal(scene, Application.loadedLevelName);
+	}
+
 	[Fact]
 	public void BedSavesWhatContinueReadsSleepsOnlyAfterEnoughKillsAndExitsToTheMenu() {
 		Game_Stats.is_Uzi = true;
@@ -78,12 +88,7 @@ public class EndTests : SceneTest {
 		bed.ExitGame();
 		Assert.False(Game_Stats.BeerEffect || Game_Stats.IsNOTAttack);
 		Assert.Equal("Other_End_Night", Played(sound).Last());
-		Assert.True(bed.Fade.activeSelf);
-		Assert.False(bed.Fade.GetComponent<Fade_Scene>().enabled);
-		Assert.Equal("Fade_Exit", Played(bed.Fade).Last());
-		bed.Fade.GetComponent<Fade_Exit>().enabled = true;
-		EngineHost.Frame();
-		Assert.Equal("Menu", Application.loadedLevelName);
+		AssertFadesTo(bed.Fade, "Fade_Exit", bed.Fade.GetComponent<Fade_Exit>(), "Menu");
 
 		bed = Bed();
 		sound = GameObject.FindWithTag("OtherSound").GetComponent<AudioSource>();
@@ -94,11 +99,7 @@ public class EndTests : SceneTest {
 		Assert.Equal(25f, Game_Stats.Gun_Ammunity);
 		AssertClosed(bed, "inBed_Off", bed.Bed);
 		Assert.Equal("Other_End_Night", Played(sound).Last());
-		Assert.True(bed.Fade.activeSelf);
-		Assert.Equal("Fade_Sleep", Played(bed.Fade).Last());
-		bed.Fade.GetComponent<Fade_Sleep>().enabled = true;
-		EngineHost.Frame();
-		Assert.Equal("Play", Application.loadedLevelName);
+		AssertFadesTo(bed.Fade, "Fade_Sleep", bed.Fade.GetComponent<Fade_Sleep>(), "Play");
 	}
 
 	[Fact]
@@ -119,12 +120,7 @@ public class EndTests : SceneTest {
 		Assert.Equal(3, played.Length);
 		Assert.StartsWith("Player_Dead", played[1]);
 		Assert.Equal("Other_End_Night", played[2]);
-		Assert.True(logick.Fade.activeSelf);
-		Assert.False(logick.Fade.GetComponent<Fade_Scene>().enabled);
-		Assert.Equal("Fade_Dead", Played(logick.Fade).Last());
-		logick.Fade.GetComponent<Fade_Dead>().enabled = true;
-		EngineHost.Frame();
-		Assert.Equal("Dead_Final", Application.loadedLevelName);
+		AssertFadesTo(logick.Fade, "Fade_Dead", logick.Fade.GetComponent<Fade_Dead>(), "Dead_Final");
 	}
 
 	[Fact]

@@ -240,6 +240,15 @@ public class CombatTests : SceneTest {
 		Game_Stats.BeerEffect = false;
 		EngineHost.RunSeconds(2f);
 		Assert.InRange(Game_Stats.Player_cur_Health, 95f, 98f);
+
+		GameObject.FindWithTag("Player").transform.position = new Vector3(0f, 5.3f, 0f);
+		float health = Game_Stats.Player_cur_Health;
+		EngineHost.Frame();
+		Assert.False(left.isAttackPlayer || right.isAttackPlayer);
+		Assert.StartsWith("Zombie_Move_", left.GetComponentInChildren<Animator>().playedStates.Last());
+		EngineHost.RunSeconds(3f);
+		Assert.Equal(health, Game_Stats.Player_cur_Health);
+		Assert.True(left.transform.position.x > -1.1f && right.transform.position.x < 1.1f);
 	}
 
 	[Fact]

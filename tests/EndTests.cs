@@ -50,12 +50,14 @@ public class EndTests : SceneTest {
 		Game_Stats.Player_cur_Health = 90;
 		Game_Stats.Night = 3;
 		Game_Stats.dieZombie = 7;
+		Game_Stats.lastZombie = 24;
 		Game_Stats.killedZombies = 30;
 		inBed bed = Bed();
 		AudioSource sound = GameObject.FindWithTag("OtherSound").GetComponent<AudioSource>();
 
 		bed.Save();
 		Assert.Equal(new[] { 30, 8, 20, 3, 77 }, new[] { "KilledZombies", "dieZombie", "lastZombie", "Night", "Money" }.Select(k => PlayerPrefs.GetInt(k)));
+		Assert.Equal(24, Game_Stats.lastZombie);
 		Assert.Equal("Uzi", PlayerPrefs.GetString("NowGun"));
 		Assert.Equal("Data is saved.", bed.Obj_Message.GetComponent<Text>().text);
 		Assert.Equal("Show_Message_Save", Played(bed.Obj_Message).Single());
@@ -154,10 +156,10 @@ public class EndTests : SceneTest {
 		PlayerPrefs.SetInt("Money", 40);
 		PlayerPrefs.SetInt("Night", 5);
 		PlayerPrefs.SetInt("lastZombie", 28);
-		Game_Stats.BeerEffect = true;
+		Game_Stats.BeerEffect = Game_Stats.is_FN = Game_Stats.is_DSR = true;
 		buttons.OnRetry();
 		Assert.True(Game_Stats.is_Glock);
-		Assert.False(Game_Stats.BeerEffect);
+		Assert.False(Game_Stats.BeerEffect || Game_Stats.is_FN || Game_Stats.is_DSR);
 		Assert.Equal(new[] { 2, 2, 40, 5, 28 }, new[] { Game_Stats.is_Glock_Level, Game_Stats.Parametr_Health, Game_Stats.Money,
 			Game_Stats.Night, Game_Stats.lastZombie });
 		Assert.Equal(150f, Game_Stats.Player_Health);
@@ -171,16 +173,21 @@ public class EndTests : SceneTest {
 	}
 
 	[Fact]
-	public void FinalWaveStartsOnAClickCountsDownTenMinutesAndEndsInTheWinScene() {
+	public void FinalWaveStartsOnAClickCountsDownTenMinutesStartsAgainAfterARetryAndEndsInTheWinScene() {
 		Game_Stats.Player_cur_Health = 100;
-		Game_Logick logick = Logick();
-		Text counter = logick.NameZombies.GetComponent<Text>();
-		FinalTimer timer = Add<FinalTimer>("FinalWave");
-		timer.enabled = false;
-		timer.FadeWin = Obj("FadeWin");
-		timer.FadeWin.AddComponent<Fade_Win>().enabled = false;
-		Player_FinishWave button = Add<Player_FinishWave>("FinishWave");
-		button._FinalWave = timer.gameObject;
+		Text counter = null;
+		FinalTimer timer = null;
+		Player_FinishWave button = null;
+		SceneManager.Register("Play", () => {
+			counter = Logick().NameZombies.GetComponent<Text>();
+			timer = Add<FinalTimer>("FinalWave");
+			timer.enabled = false;
+			timer.FadeWin = Obj("FadeWin");
+			timer.FadeWin.AddComponent<Fade_Win>().enabled = false;
+			button = Add<Player_FinishWave>("FinishWave");
+			button._FinalWave = timer.gameObject;
+		});
+		Application.LoadLevel("Play");
 		EngineHost.Frame();
 
 		button.SendMessage("OnMouseEnter");
@@ -199,9 +206,24 @@ public class EndTests : SceneTest {
 		EngineHost.Frame();
 		Assert.True(timer.enabled);
 		Assert.Equal("10:00", counter.text);
+		Input.ReleaseMouse();
 		EngineHost.RunSeconds(0.5f);
 		Assert.Equal("9:59", counter.text);
-		EngineHost.RunSeconds(589f);
+
+		PlayerPrefs.SetInt("lastZombie", 20);
+		Add<Game_Final>("Buttons").OnRetry();
+		EngineHost.RunFrames(2);
+		Assert.False(FinalTimer.isFinal);
+		Assert.Equal("Zombies: 40", counter.text);
+		button.SendMessage("OnMouseEnter");
+		Input.PressMouse();
+		EngineHost.Frame();
+		Input.ReleaseMouse();
+		EngineHost.Frame();
+		Assert.True(timer.enabled && FinalTimer.isFinal);
+		Assert.Equal("10:00", counter.text);
+
+		EngineHost.RunSeconds(590.5f);
 		Assert.Equal("0:10", counter.text);
 		Assert.False(timer.FadeWin.GetComponent<Fade_Win>().enabled);
 		EngineHost.RunSeconds(10f);

@@ -62,13 +62,17 @@ public class MenuTests : SceneTest {
 		PlayerPrefs.SetInt("Night", 2);
 		PlayerPrefs.SetInt("EducationContinue", 1);
 		Game_Stats.Night = 2;
+		PlayerPrefs.SetInt("KilledZombies", Game_Stats.killedZombies = 57);
+		PlayerPrefs.SetInt("dieZombie", Game_Stats.dieZombie = 30);
 		int plays = Played(plate).Length;
 		menu.OnNewGame();
 		Assert.True(areYouSure.activeSelf);
 		Assert.Equal(plays, Played(plate).Length);
-		Assert.Equal(2, Game_Stats.Night);
+		Assert.Equal(new[] { 2, 57, 57 }, new[] { Game_Stats.Night, Game_Stats.killedZombies, PlayerPrefs.GetInt("KilledZombies") });
 
 		menu.StartNewGame();
+		Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { Game_Stats.killedZombies, PlayerPrefs.GetInt("KilledZombies"), Game_Stats.dieZombie,
+			PlayerPrefs.GetInt("dieZombie") });
 		Assert.Equal(1, PlayerPrefs.GetInt("Night"));
 		Assert.Equal(1, PlayerPrefs.GetInt("EducationContinue"));
 		Assert.Equal("Menu_Plate_Hide", Played(plate).Last());
@@ -96,12 +100,12 @@ public class MenuTests : SceneTest {
 		PlayerPrefs.SetInt("Night", 4);
 		PlayerPrefs.SetInt("lastZombie", 21);
 		PlayerPrefs.SetInt("dieZombie", 10);
-		Game_Stats.BeerEffect = true;
+		Game_Stats.BeerEffect = Game_Stats.is_FN = Game_Stats.is_DSR = true;
 
 		menu.OnContinue();
 
 		Assert.True(Game_Stats.is_Uzi);
-		Assert.False(Game_Stats.is_FN);
+		Assert.False(Game_Stats.is_FN || Game_Stats.is_DSR);
 		Assert.False(Game_Stats.BeerEffect);
 		Assert.Equal(new[] { 3, 2, 2, 4, 5, 1, 7, 321, 45, 2, 4, 21, 10 }, new[] { Game_Stats.is_Uzi_Level, Game_Stats.is_FN_Level,
 			Game_Stats.Parametr_Health, Game_Stats.Parametr_Speed, Game_Stats.Barricade_R_Level, Game_Stats.Bulding_Phone, Game_Stats.Beers,

@@ -79,6 +79,14 @@ public class Enemy_Move : MonoBehaviour {
             }
         }
 
+        // On another row the player is out of reach: as in GoToPlayerLeft/Right, the zombie stops
+        // attacking and walks again.
+        if (isAttackPlayer && findPlayer.transform.position.y != this.transform.position.y)
+        {
+            SetAnimationMove();
+            isAttackPlayer = false;
+        }
+
         float DistancePlayer = Vector2.Distance(this.transform.position, findPlayer.transform.position);
         float DistanceLeft = Vector2.Distance(this.transform.position, findBarricadeLeft.transform.position);
         float DistanceRight = Vector2.Distance(this.transform.position, findBarricadeRight.transform.position);

@@ -17,46 +17,27 @@ public class Game_Final : MonoBehaviour {
 		// Because of the ||, the block runs whenever the key exists and also when it is absent,
 		// since GetInt then returns 0; in practice the restore always runs.
 		if (PlayerPrefs.HasKey ("EducationContinue") || PlayerPrefs.GetInt ("EducationContinue") == 0) {
-			// Only the saved current gun's flag is set to true; other gun flags keep whatever
-			// value they already hold in memory.
+			// Only the saved current gun's flag is set to true; every other gun flag is cleared.
 			string NowGun = PlayerPrefs.GetString ("NowGun");
-			if (NowGun == "FN") {
-				Game_Stats.is_FN = true;
-			}
+			Game_Stats.is_FN = NowGun == "FN";
 			// Levels are read for every gun, not just the current one, so upgrades to unequipped
 			// guns survive a retry.
 			Game_Stats.is_FN_Level = PlayerPrefs.GetInt ("FN_Level");
-			if (NowGun == "Glock") {
-				Game_Stats.is_Glock = true;
-			}
+			Game_Stats.is_Glock = NowGun == "Glock";
 			Game_Stats.is_Glock_Level = PlayerPrefs.GetInt ("Glock_Level");
-			if (NowGun == "Storm") {
-				Game_Stats.is_Storm = true;
-			}
+			Game_Stats.is_Storm = NowGun == "Storm";
 			Game_Stats.is_Storm_Level = PlayerPrefs.GetInt ("Storm_Level");
-			if (NowGun == "Magnum") {
-				Game_Stats.is_Magnum = true;
-			}
+			Game_Stats.is_Magnum = NowGun == "Magnum";
 			Game_Stats.is_Magnum_Level = PlayerPrefs.GetInt ("Magnum_Level");
-			if (NowGun == "DesertEagle") {
-				Game_Stats.is_DesertEagle = true;
-			}
+			Game_Stats.is_DesertEagle = NowGun == "DesertEagle";
 			Game_Stats.is_DesertEagle_Level = PlayerPrefs.GetInt ("DesertEagle_Level");
-			if (NowGun == "Uzi") {
-				Game_Stats.is_Uzi = true;
-			}
+			Game_Stats.is_Uzi = NowGun == "Uzi";
 			Game_Stats.is_Uzi_Level = PlayerPrefs.GetInt ("Uzi_Level");
-			if (NowGun == "AssaultRifle") {
-				Game_Stats.is_AssaultRifle = true;
-			}
+			Game_Stats.is_AssaultRifle = NowGun == "AssaultRifle";
 			Game_Stats.is_AssaultRifle_Level = PlayerPrefs.GetInt ("AssaultRifle_Level");
-			if (NowGun == "SteyrAUG") {
-				Game_Stats.is_SteyrAUG = true;
-			}
+			Game_Stats.is_SteyrAUG = NowGun == "SteyrAUG";
 			Game_Stats.is_SteyrAUG_Level = PlayerPrefs.GetInt ("SteyrAUG_Level");
-			if (NowGun == "DSR") {
-				Game_Stats.is_DSR = true;
-			}
+			Game_Stats.is_DSR = NowGun == "DSR";
 			Game_Stats.is_DSR_Level = PlayerPrefs.GetInt ("DSR_Level");
 			Game_Stats.Parametr_Health = PlayerPrefs.GetInt ("Parametr_Health");
 			Game_Stats.Parametr_Educate = PlayerPrefs.GetInt ("Parametr_Educate");

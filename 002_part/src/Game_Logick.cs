@@ -42,6 +42,8 @@ public class Game_Logick : MonoBehaviour {
 
 	void Start(){
 
+		// A night starts with no final wave running, even after a retry from one.
+		FinalTimer.isFinal = false;
 		Game_Stats.killedZombies = PlayerPrefs.GetInt ("KilledZombies");
 		// The death clip is chosen once here, so the same clip plays for the whole night; the
 		// Player_Dead array must not be empty.

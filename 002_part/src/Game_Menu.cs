@@ -12,8 +12,6 @@ public class Game_Menu : MonoBehaviour {
 	bool isStartNewGame;
 
 	public void OnNewGame(){
-		Game_Stats.killedZombies = 0;
-		PlayerPrefs.SetInt ("KilledZombies", 0);
 		Game_Stats.BeerEffect = false;
 		
 
@@ -31,11 +29,15 @@ public class Game_Menu : MonoBehaviour {
 	/// state a fresh game starts with.
 	/// </summary>
 	public void StartNewGame(){
+		Game_Stats.killedZombies = 0;
+		PlayerPrefs.SetInt ("KilledZombies", 0);
 		Game_Stats.Night = 1;
 		PlayerPrefs.SetInt ("Night", Game_Stats.Night);
 		// On night 1 this gives 20 + 0 = 20, which Game_Logick shows as 40 zombies.
 		Game_Stats.lastZombie = 20 + ((Game_Stats.Night - 1) * 2);
 		PlayerPrefs.SetInt ("lastZombie", Game_Stats.lastZombie);
+		Game_Stats.dieZombie = 0;
+		PlayerPrefs.SetInt ("dieZombie", Game_Stats.dieZombie);
 		PlayerPrefs.SetString ("NowGun", "FN");
 		// The FN is the only gun the player starts with; it starts at level 1 and every other gun
 		// at level 0.
@@ -150,41 +152,23 @@ public class Game_Menu : MonoBehaviour {
 		// it loads the PlayerPrefs defaults of 0.
 		if (PlayerPrefs.HasKey ("EducationContinue") || PlayerPrefs.GetInt ("EducationContinue") == 0) {
 			string NowGun = PlayerPrefs.GetString ("NowGun");
-			if (NowGun == "FN") {
-				Game_Stats.is_FN = true;
-			}
+			Game_Stats.is_FN = NowGun == "FN";
 			Game_Stats.is_FN_Level = PlayerPrefs.GetInt ("FN_Level");
-			if (NowGun == "Glock") {
-				Game_Stats.is_Glock = true;
-			}
+			Game_Stats.is_Glock = NowGun == "Glock";
 			Game_Stats.is_Glock_Level = PlayerPrefs.GetInt ("Glock_Level");
-			if (NowGun == "Storm") {
-				Game_Stats.is_Storm = true;
-			}
+			Game_Stats.is_Storm = NowGun == "Storm";
 			Game_Stats.is_Storm_Level = PlayerPrefs.GetInt ("Storm_Level");
-			if (NowGun == "Magnum") {
-				Game_Stats.is_Magnum = true;
-			}
+			Game_Stats.is_Magnum = NowGun == "Magnum";
 			Game_Stats.is_Magnum_Level = PlayerPrefs.GetInt ("Magnum_Level");
-			if (NowGun == "DesertEagle") {
-				Game_Stats.is_DesertEagle = true;
-			}
+			Game_Stats.is_DesertEagle = NowGun == "DesertEagle";
 			Game_Stats.is_DesertEagle_Level = PlayerPrefs.GetInt ("DesertEagle_Level");
-			if (NowGun == "Uzi") {
-				Game_Stats.is_Uzi = true;
-			}
+			Game_Stats.is_Uzi = NowGun == "Uzi";
 			Game_Stats.is_Uzi_Level = PlayerPrefs.GetInt ("Uzi_Level");
-			if (NowGun == "AssaultRifle") {
-				Game_Stats.is_AssaultRifle = true;
-			}
+			Game_Stats.is_AssaultRifle = NowGun == "AssaultRifle";
 			Game_Stats.is_AssaultRifle_Level = PlayerPrefs.GetInt ("AssaultRifle_Level");
-			if (NowGun == "SteyrAUG") {
-				Game_Stats.is_SteyrAUG = true;
-			}
+			Game_Stats.is_SteyrAUG = NowGun == "SteyrAUG";
 			Game_Stats.is_SteyrAUG_Level = PlayerPrefs.GetInt ("SteyrAUG_Level");
-			if (NowGun == "DSR") {
-				Game_Stats.is_DSR = true;
-			}
+			Game_Stats.is_DSR = NowGun == "DSR";
 			Game_Stats.is_DSR_Level = PlayerPrefs.GetInt ("DSR_Level");
 			Game_Stats.Parametr_Health = PlayerPrefs.GetInt ("Parametr_Health");
 			Game_Stats.Parametr_Educate = PlayerPrefs.GetInt ("Parametr_Educate");

@@ -146,10 +146,9 @@ public class inBed : MonoBehaviour {
 			Game_Stats.dieZombie += 1;
 		}
 		//Сохранение зомби всего и зомби убитых в этот день.
-		Game_Stats.lastZombie = 20 + (Game_Stats.Night - 1 ) * 2 - Game_Stats.dieZombie / 2;
 		// Remaining zombies for the night: 20 + (Night-1)*2 minus half the deaths. Example: Night
-		// 3, 7 deaths becomes 8, giving 24 - 4 = 20.
-		PlayerPrefs.SetInt ("lastZombie", Game_Stats.lastZombie);
+		// 3, 7 deaths becomes 8, giving 24 - 4 = 20. The running night keeps its own lastZombie.
+		PlayerPrefs.SetInt ("lastZombie", 20 + (Game_Stats.Night - 1 ) * 2 - Game_Stats.dieZombie / 2);
 		PlayerPrefs.SetInt ("dieZombie", Game_Stats.dieZombie);
 
 		//Выводим информацию

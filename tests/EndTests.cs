@@ -70,6 +70,7 @@ public class EndTests : SceneTest {
 		Game_Menu menu = Add<Game_Menu>("Menu");
 		menu.objectAnimation = Obj("Plate");
 		Animated(menu.objectAnimation);
+		PlayerPrefs.SetInt("EducationContinue", 1);
 		menu.OnContinue();
 		Assert.True(Game_Stats.is_Uzi);
 		Assert.Equal(new[] { 2, 3, 1, 2, 1, 2, 77, 20, 8, 3 }, new[] { Game_Stats.is_Uzi_Level, Game_Stats.is_FN_Level, Game_Stats.Parametr_Health,
@@ -150,6 +151,12 @@ public class EndTests : SceneTest {
 			summary.TextZombiesLastNight, summary.TextMoney, summary.TextSpares }.Select(t => t.GetComponent<Text>().text));
 
 		Game_Final buttons = Add<Game_Final>("Buttons");
+		buttons.OnRetry();
+		Assert.Equal(300, Game_Stats.Money);
+		EngineHost.Frame();
+		Assert.NotEqual("Play", Application.loadedLevelName);
+
+		PlayerPrefs.SetInt("EducationContinue", 1);
 		PlayerPrefs.SetString("NowGun", "Glock");
 		PlayerPrefs.SetInt("Glock_Level", 2);
 		PlayerPrefs.SetInt("Parametr_Health", 2);
@@ -210,6 +217,7 @@ public class EndTests : SceneTest {
 		EngineHost.RunSeconds(0.5f);
 		Assert.Equal("9:59", counter.text);
 
+		PlayerPrefs.SetInt("EducationContinue", 1);
 		PlayerPrefs.SetInt("lastZombie", 20);
 		Add<Game_Final>("Buttons").OnRetry();
 		EngineHost.RunFrames(2);

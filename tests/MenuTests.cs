@@ -81,6 +81,11 @@ public class MenuTests : SceneTest {
 	[Fact]
 	public void ContinueReadsEverySavedKeyBack() {
 		Game_Menu menu = Menu();
+		Game_Stats.Player_cur_Health = 100;
+		menu.OnContinue();
+		Assert.Equal(100f, Game_Stats.Player_cur_Health);
+		Assert.Empty(Played(plate));
+
 		PlayerPrefs.SetInt("EducationContinue", 1);
 		PlayerPrefs.SetString("NowGun", "Uzi");
 		PlayerPrefs.SetInt("Uzi_Level", 3);

@@ -72,6 +72,7 @@ public class PlayTests : SceneTest {
 		GameObject player = Obj("Player", "Player");
 		player.transform.position = new Vector3(0f, 2.2f, 0f);
 		Animator animator = Animated(player);
+		animator.Play("Player_Idle_Small");
 		Player_Move move = player.AddComponent<Player_Move>();
 		move.Speed = 5f;
 		move.ground = Obj("Ground", "Untagged", player.transform).transform;

@@ -24,7 +24,7 @@ public float Speed;
        Vector3 PlayerPosition = new Vector3(Player.transform.position.x, Camera_y, Camera_z);
        // The blend factor grows with distance, so the camera catches up faster the further the
        // player is; it reaches the target once the product hits 1.
-       gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, PlayerPosition, Distance*Time.fixedDeltaTime*Speed);
+       gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, PlayerPosition, Distance*Time.deltaTime*Speed);
     }
 	}
 } //--------------------------------- class

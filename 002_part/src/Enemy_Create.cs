@@ -9,8 +9,8 @@ public class Enemy_Create : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // In the final stage this branch spawns with no regard to the lastZombie cap. Both
-        // branches then add deltaTime to delay.
+        // In the final stage this branch spawns with no regard to the lastZombie cap, and only it
+        // adds deltaTime to delay.
         if (FinalTimer.isFinal){
             if (delay >= delayTime)
             {
@@ -24,7 +24,7 @@ public class Enemy_Create : MonoBehaviour {
                 delay += Time.deltaTime;    
             }
         }
-        if (delay >= delayTime)
+        else if (delay >= delayTime)
         {
             // Only spawns made here count toward inGame. Spawning stops once inGame equals
             // Game_Stats.lastZombie.

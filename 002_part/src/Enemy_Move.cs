@@ -271,6 +271,7 @@ public class Enemy_Move : MonoBehaviour {
     }
     void SetAnimationMove()
     {
+        stateInfo = _Animator.GetCurrentAnimatorStateInfo(0);
         // PlayDead disables Enemy_Stats, so this keeps the death clip from being replaced.
         if(GetComponent<Enemy_Stats>().enabled)
             if (stateInfo.shortNameHash != HashAnim_Move)
@@ -281,6 +282,7 @@ public class Enemy_Move : MonoBehaviour {
     }
     void SetAnimationAttack()
     {
+        stateInfo = _Animator.GetCurrentAnimatorStateInfo(0);
         if (GetComponent<Enemy_Stats>().enabled)
             if (stateInfo.shortNameHash != HashAnim_Attack)
             {

@@ -14,9 +14,9 @@ public class Game_Final : MonoBehaviour {
 	public void OnRetry (){
 		Game_Stats.BeerEffect = false;
 
-		// Because of the ||, the block runs whenever the key exists and also when it is absent,
-		// since GetInt then returns 0; in practice the restore always runs.
-		if (PlayerPrefs.HasKey ("EducationContinue") || PlayerPrefs.GetInt ("EducationContinue") == 0) {
+		// The block runs only when a save exists, that is once StartNewGame has created
+		// EducationContinue; with no save Retry does nothing.
+		if (PlayerPrefs.HasKey ("EducationContinue") || PlayerPrefs.GetInt ("EducationContinue") != 0) {
 			// Only the saved current gun's flag is set to true; every other gun flag is cleared.
 			string NowGun = PlayerPrefs.GetString ("NowGun");
 			Game_Stats.is_FN = NowGun == "FN";

@@ -148,9 +148,9 @@ public class Game_Menu : MonoBehaviour {
 	public void OnContinue (){
 
 		Game_Stats.BeerEffect = false;
-		// Because of the ||, the restore runs whether or not the key exists, so even with no save
-		// it loads the PlayerPrefs defaults of 0.
-		if (PlayerPrefs.HasKey ("EducationContinue") || PlayerPrefs.GetInt ("EducationContinue") == 0) {
+		// StartNewGame creates EducationContinue, so with no save the restore is skipped and
+		// Continue is refused instead of loading the PlayerPrefs defaults of 0.
+		if (PlayerPrefs.HasKey ("EducationContinue") || PlayerPrefs.GetInt ("EducationContinue") != 0) {
 			string NowGun = PlayerPrefs.GetString ("NowGun");
 			Game_Stats.is_FN = NowGun == "FN";
 			Game_Stats.is_FN_Level = PlayerPrefs.GetInt ("FN_Level");

@@ -8,10 +8,10 @@ public class Game_Play_Music : MonoBehaviour {
 	void Start(){
 		GameObject[] objs = GameObject.FindGameObjectsWithTag ("SoundObject");
 
-		// When a scene load brings in another object tagged SoundObject, the one at index 1 is
-		// destroyed; which one that is depends on the order FindGameObjectsWithTag returns.
+		// When a scene load brings in another object tagged SoundObject, this newcomer is
+		// destroyed and the playing one kept, whatever order FindGameObjectsWithTag returns.
 		if (objs.Length > 1)
-			Destroy (objs [1]);
+			Destroy (this.gameObject);
 
 		// The static flag stops the music from restarting when the scene is loaded again.
 		if (!Game_Stats.PlayMusic) {

@@ -24,8 +24,8 @@ public class Player_Move : MonoBehaviour
 
 	void Start(){
 		_Animator = GetComponent<Animator>();
-		// stateInfo is read only here, so the checks in the SetAnimate methods always compare
-		// against the state at start, not the current one.
+		// stateInfo is read again every physics step, so the checks in the SetAnimate methods
+		// compare against the current state.
 		stateInfo = _Animator.GetCurrentAnimatorStateInfo(0);
 		HashAnim_IdleSmall = Animator.StringToHash("Player_Idle_Small");
 		HashAnim_IdleBig = Animator.StringToHash("Player_Idle_Big");
@@ -41,6 +41,7 @@ public class Player_Move : MonoBehaviour
 	}
 	
 	void FixedUpdate(){
+		stateInfo = _Animator.GetCurrentAnimatorStateInfo(0);
 		// Если палец нажат
 		if(Input.GetMouseButton(0) && Game_Stats.IsMovementPlayer){
 			// Direction comes from the string in Game_Stats.NameMovement and must be exactly

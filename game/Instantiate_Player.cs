@@ -13,7 +13,7 @@ public class Instantiate_Player : MonoBehaviour {
 	void Awake () 
 	{			
 		//Создаем префаб в нужных координатах
-		GameObject GM = Instantiate(PlayerPrefab, new Vector3(0, 2.2f, 0), Quaternion.identity) as GameObject;		
+		GameObject GM = Instantiate(PlayerPrefab, new Vector3(0, 2.2f, 0), Quaternion.identity);		
 
 		//Отражаем объект по оси x
 		GM.transform.localScale = new Vector3(GM.transform.localScale.x * -1, GM.transform.localScale.y, GM.transform.localScale.z);

@@ -80,7 +80,7 @@ if(Game_Stats.Gun_cur_Ammunity > 0)
 
                                      if(mouseX > Screen.width/ 2)
                                      {
-                                       Rigidbody2D bulletInst = Instantiate (Bullet, AttackZone_Pos, Quaternion.Euler(new Vector3 (0,0,0))) as Rigidbody2D;
+                                       Rigidbody2D bulletInst = Instantiate (Bullet, AttackZone_Pos, Quaternion.Euler(new Vector3 (0,0,0)));
                                        bulletInst.GetComponent<Player_Patron_Damage>().playerScale = gameObject.transform;
 
                                         // Inside the aim range the shot follows the cursor;
@@ -109,7 +109,7 @@ if(Game_Stats.Gun_cur_Ammunity > 0)
                                      }
                                      else
                                      {
-                                       Rigidbody2D bulletInst = Instantiate (Bullet, AttackZone_Pos, Quaternion.Euler(new Vector3 (0,0,0))) as Rigidbody2D;
+                                       Rigidbody2D bulletInst = Instantiate (Bullet, AttackZone_Pos, Quaternion.Euler(new Vector3 (0,0,0)));
                                        bulletInst.GetComponent<Player_Patron_Damage>().playerScale = gameObject.transform;
 
                                        Vector3 mousePos = Input.mousePosition - Camera.main.WorldToScreenPoint(AttackZone_Pos);
@@ -147,7 +147,7 @@ if(Game_Stats.Gun_cur_Ammunity > 0)
           {
             if(mouseX > Screen.width/ 2)
             {
-                                       Rigidbody2D bulletInst = Instantiate (Bullet, AttackZone_Pos, Quaternion.Euler(new Vector3 (0,0,0))) as Rigidbody2D;
+                                       Rigidbody2D bulletInst = Instantiate (Bullet, AttackZone_Pos, Quaternion.Euler(new Vector3 (0,0,0)));
                                        bulletInst.GetComponent<Player_Patron_Damage>().playerScale = gameObject.transform;
 
                                        Vector3 mousePos = Input.mousePosition - Camera.main.WorldToScreenPoint(AttackZone_Pos);
@@ -172,7 +172,7 @@ if(Game_Stats.Gun_cur_Ammunity > 0)
                 }
                 else
                 {
-                                       Rigidbody2D bulletInst = Instantiate (Bullet, AttackZone_Pos, Quaternion.Euler(new Vector3 (0,0,0))) as Rigidbody2D;
+                                       Rigidbody2D bulletInst = Instantiate (Bullet, AttackZone_Pos, Quaternion.Euler(new Vector3 (0,0,0)));
                                        bulletInst.GetComponent<Player_Patron_Damage>().playerScale = gameObject.transform;
 
                                        Vector3 mousePos = Input.mousePosition - Camera.main.WorldToScreenPoint(AttackZone_Pos);
@@ -230,7 +230,7 @@ public void PlayNowGunSound(GameObject Sound)
   if(Game_Stats.is_FN){
 
   SetGunSound = Sound.GetComponent<Game_Sounds>().Sound_FN;
-  GameObject Instant = Instantiate(Weapon_FN, SetGun.transform.position, SetGun.transform.rotation) as GameObject;
+  GameObject Instant = Instantiate(Weapon_FN, SetGun.transform.position, SetGun.transform.rotation);
   Instant.transform.parent = SetGun.transform;
   Game_Stats.DinamicAttack = false;
 
@@ -241,7 +241,7 @@ public void PlayNowGunSound(GameObject Sound)
   if(Game_Stats.is_Glock){
 
   SetGunSound = Sound.GetComponent<Game_Sounds>().Sound_Glock;
-  GameObject Instant = Instantiate(Weapon_Glock, SetGun.transform.position, SetGun.transform.rotation) as GameObject;
+  GameObject Instant = Instantiate(Weapon_Glock, SetGun.transform.position, SetGun.transform.rotation);
   Instant.transform.parent = SetGun.transform;
   Game_Stats.DinamicAttack = false;
   RemissionScale(Instant);
@@ -251,7 +251,7 @@ public void PlayNowGunSound(GameObject Sound)
   if(Game_Stats.is_Storm){
 
   SetGunSound = Sound.GetComponent<Game_Sounds>().Sound_Storm;
-  GameObject Instant = Instantiate(Weapon_Storm, SetGun.transform.position, SetGun.transform.rotation) as GameObject;
+  GameObject Instant = Instantiate(Weapon_Storm, SetGun.transform.position, SetGun.transform.rotation);
   Instant.transform.parent = SetGun.transform;
   Game_Stats.DinamicAttack = false;
   RemissionScale(Instant);
@@ -261,7 +261,7 @@ public void PlayNowGunSound(GameObject Sound)
   if(Game_Stats.is_Magnum){
 
   SetGunSound = Sound.GetComponent<Game_Sounds>().Sound_Magnum;
-  GameObject Instant = Instantiate(Weapon_Magnum, SetGun.transform.position, SetGun.transform.rotation) as GameObject;
+  GameObject Instant = Instantiate(Weapon_Magnum, SetGun.transform.position, SetGun.transform.rotation);
   Instant.transform.parent = SetGun.transform;
   Game_Stats.DinamicAttack = false;
   RemissionScale(Instant);
@@ -271,7 +271,7 @@ public void PlayNowGunSound(GameObject Sound)
   if(Game_Stats.is_DesertEagle){
 
   SetGunSound = Sound.GetComponent<Game_Sounds>().Sound_DesertEagle;
-  GameObject Instant = Instantiate(Weapon_DesertEagle, SetGun.transform.position, SetGun.transform.rotation) as GameObject;
+  GameObject Instant = Instantiate(Weapon_DesertEagle, SetGun.transform.position, SetGun.transform.rotation);
   Instant.transform.parent = SetGun.transform;
   Game_Stats.DinamicAttack = false;
   RemissionScale(Instant);
@@ -281,7 +281,7 @@ public void PlayNowGunSound(GameObject Sound)
   if(Game_Stats.is_Uzi){
 
   SetGunSound = Sound.GetComponent<Game_Sounds>().Sound_Uzi;
-  GameObject Instant = Instantiate(Weapon_Uzi, SetGun.transform.position, SetGun.transform.rotation) as GameObject;
+  GameObject Instant = Instantiate(Weapon_Uzi, SetGun.transform.position, SetGun.transform.rotation);
   Instant.transform.parent = SetGun.transform;
   Game_Stats.DinamicAttack = true;
   RemissionScale(Instant);
@@ -291,7 +291,7 @@ public void PlayNowGunSound(GameObject Sound)
   if(Game_Stats.is_AssaultRifle){
 
   SetGunSound = Sound.GetComponent<Game_Sounds>().Sound_AssaultRift;
-  GameObject Instant = Instantiate(Weapon_AssaultRifl, SetGun.transform.position, SetGun.transform.rotation) as GameObject;
+  GameObject Instant = Instantiate(Weapon_AssaultRifl, SetGun.transform.position, SetGun.transform.rotation);
   Instant.transform.parent = SetGun.transform;
   Game_Stats.DinamicAttack = true;
   RemissionScale(Instant);
@@ -301,7 +301,7 @@ public void PlayNowGunSound(GameObject Sound)
   if(Game_Stats.is_SteyrAUG){
 
   SetGunSound = Sound.GetComponent<Game_Sounds>().Sound_SteyrAUG;
-  GameObject Instant = Instantiate(Weapon_SteyrAUG, SetGun.transform.position, SetGun.transform.rotation) as GameObject;
+  GameObject Instant = Instantiate(Weapon_SteyrAUG, SetGun.transform.position, SetGun.transform.rotation);
   Instant.transform.parent = SetGun.transform;
   Game_Stats.DinamicAttack = true;
   RemissionScale(Instant);
@@ -311,7 +311,7 @@ public void PlayNowGunSound(GameObject Sound)
   if(Game_Stats.is_DSR){
     Destroy(GameObject.FindWithTag("GUN").gameObject);
   SetGunSound = Sound.GetComponent<Game_Sounds>().Sound_DSR;
-  GameObject Instant = Instantiate(Weapon_DSR, SetGun.transform.position, SetGun.transform.rotation) as GameObject;
+  GameObject Instant = Instantiate(Weapon_DSR, SetGun.transform.position, SetGun.transform.rotation);
   Instant.transform.parent = SetGun.transform;
   Game_Stats.DinamicAttack = false;
   RemissionScale(Instant);

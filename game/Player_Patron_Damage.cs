@@ -25,7 +25,7 @@ public class Player_Patron_Damage : MonoBehaviour {
 			// Если случится крит удар, то ...
 			if(Random.Range(0f, 100f) <= Game_Stats.Parametr_Accuracy * 4){
 				Damage *= 2;
-				GameObject DoubleDamage = Instantiate(DoubleDamageText, new Vector3(transform.position.x, transform.position.y, -10), Quaternion.identity) as GameObject;
+				GameObject DoubleDamage = Instantiate(DoubleDamageText, new Vector3(transform.position.x, transform.position.y, -10), Quaternion.identity);
 				DoubleDamage.GetComponent<TextMesh>().color = Color.red;
 				DoubleDamage.GetComponent<TextMesh>().text = Damage.ToString();
 				coll.GetComponent<Enemy_Stats>().Health -= Damage;
@@ -34,7 +34,7 @@ public class Player_Patron_Damage : MonoBehaviour {
 				InstBlood();
 			}
 			else{ // не крит
-				GameObject Damage_Text = Instantiate(DamageText, new Vector3(transform.position.x, transform.position.y, -10), Quaternion.identity) as GameObject;
+				GameObject Damage_Text = Instantiate(DamageText, new Vector3(transform.position.x, transform.position.y, -10), Quaternion.identity);
 				Damage_Text.GetComponent<TextMesh>().text = Damage.ToString();
 				coll.GetComponent<Enemy_Stats>().Health -= Damage;
 				coll.GetComponent<Enemy_Stats>().PlayHit();

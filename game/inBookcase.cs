@@ -99,14 +99,14 @@ public class inBookcase : MonoBehaviour {
 	public void Refresh(){
 		LevelHealth.GetComponent<Text> ().text = Game_Stats.Parametr_Health.ToString ();
 		// Fill is level divided by 10: level 4 gives 0.4, level 10 a full bar.
-		LineHealth.GetComponent<Image> ().fillAmount = (float)((float)Game_Stats.Parametr_Health/10f);
+		LineHealth.GetComponent<Image> ().fillAmount = Game_Stats.Parametr_Health / 10f;
 		LevelDamage.GetComponent<Text> ().text = Game_Stats.Parametr_Damage.ToString ();
-		LineDamage.GetComponent<Image> ().fillAmount = (float)((float)Game_Stats.Parametr_Damage/10f);
+		LineDamage.GetComponent<Image> ().fillAmount = Game_Stats.Parametr_Damage / 10f;
 		LevelAccuracy.GetComponent<Text> ().text = Game_Stats.Parametr_Accuracy.ToString ();
-		LineAccuracy.GetComponent<Image> ().fillAmount = (float)((float)Game_Stats.Parametr_Accuracy/10f);
+		LineAccuracy.GetComponent<Image> ().fillAmount = Game_Stats.Parametr_Accuracy / 10f;
 		LevelSpeed.GetComponent<Text> ().text = Game_Stats.Parametr_Speed.ToString ();
-		LineSpeed.GetComponent<Image> ().fillAmount = (float)((float)Game_Stats.Parametr_Speed/10f);
+		LineSpeed.GetComponent<Image> ().fillAmount = Game_Stats.Parametr_Speed / 10f;
 		LevelEducate.GetComponent<Text> ().text = Game_Stats.Parametr_Educate.ToString ();
-		LineEducate.GetComponent<Image> ().fillAmount = (float)((float)Game_Stats.Parametr_Educate/10f);
+		LineEducate.GetComponent<Image> ().fillAmount = Game_Stats.Parametr_Educate / 10f;
 	}
 }

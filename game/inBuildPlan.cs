@@ -259,7 +259,7 @@ public class inBuildPlan : MonoBehaviour {
 		}
 		// The panel is redrawn even when the upgrade was refused.
 		Panel_LeftBarricade.transform.FindChild ("Level").GetComponent<Text> ().text = Game_Stats.Barricade_L_Level.ToString();
-		Panel_LeftBarricade.transform.FindChild ("Bar").GetComponent<Image> ().fillAmount = (float)((float)Game_Stats.Barricade_L_Level / 10f);
+		Panel_LeftBarricade.transform.FindChild ("Bar").GetComponent<Image> ().fillAmount = Game_Stats.Barricade_L_Level / 10f;
 		Panel_LeftBarricade.transform.FindChild ("Image").GetComponent<Image> ().sprite = Obj_LeftBarricade.GetComponent<SpriteRenderer> ().sprite;
 	}
 	public void Upgrade_RightBarricade(){
@@ -271,7 +271,7 @@ public class inBuildPlan : MonoBehaviour {
 			Obj_RightBarricade.GetComponent<Game_Barricade>().Upgrade();
 		}
 		Panel_RightBarricade.transform.FindChild ("Level").GetComponent<Text> ().text = Game_Stats.Barricade_R_Level.ToString();
-		Panel_RightBarricade.transform.FindChild ("Bar").GetComponent<Image> ().fillAmount = (float)((float)Game_Stats.Barricade_R_Level / 10f);
+		Panel_RightBarricade.transform.FindChild ("Bar").GetComponent<Image> ().fillAmount = Game_Stats.Barricade_R_Level / 10f;
 		Panel_RightBarricade.transform.FindChild ("Image").GetComponent<Image> ().sprite = Obj_RightBarricade.GetComponent<SpriteRenderer> ().sprite;
 	}
 
@@ -360,11 +360,11 @@ public class inBuildPlan : MonoBehaviour {
 
 	public void RefreshOnlyInfo(){
 		Panel_RightBarricade.transform.FindChild ("Level").GetComponent<Text> ().text = Game_Stats.Barricade_R_Level.ToString();
-		Panel_RightBarricade.transform.FindChild ("Bar").GetComponent<Image> ().fillAmount = (float)((float)Game_Stats.Barricade_R_Level / 10f);
+		Panel_RightBarricade.transform.FindChild ("Bar").GetComponent<Image> ().fillAmount = Game_Stats.Barricade_R_Level / 10f;
 		Panel_RightBarricade.transform.FindChild ("Image").GetComponent<Image> ().sprite = Obj_RightBarricade.GetComponent<SpriteRenderer> ().sprite;
 		
 		Panel_LeftBarricade.transform.FindChild ("Level").GetComponent<Text> ().text = Game_Stats.Barricade_L_Level.ToString();
-		Panel_LeftBarricade.transform.FindChild ("Bar").GetComponent<Image> ().fillAmount = (float)((float)Game_Stats.Barricade_L_Level / 10f);
+		Panel_LeftBarricade.transform.FindChild ("Bar").GetComponent<Image> ().fillAmount = Game_Stats.Barricade_L_Level / 10f;
 		Panel_LeftBarricade.transform.FindChild ("Image").GetComponent<Image> ().sprite = Obj_LeftBarricade.GetComponent<SpriteRenderer> ().sprite;
 	}
 }

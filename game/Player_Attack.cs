@@ -80,7 +80,7 @@ if(Game_Stats.Gun_cur_Ammunity > 0)
 
                                      if(mouseX > Screen.width/ 2)
                                      {
-                                       Rigidbody2D bulletInst = Instantiate (Bullet, AttackZone_Pos, Quaternion.Euler(new Vector3 (0,0,0)));
+                                       Rigidbody2D bulletInst = Instantiate (Bullet, AttackZone_Pos, Quaternion.identity);
                                        bulletInst.GetComponent<Player_Patron_Damage>().playerScale = gameObject.transform;
 
                                         // Inside the aim range the shot follows the cursor;
@@ -109,7 +109,7 @@ if(Game_Stats.Gun_cur_Ammunity > 0)
                                      }
                                      else
                                      {
-                                       Rigidbody2D bulletInst = Instantiate (Bullet, AttackZone_Pos, Quaternion.Euler(new Vector3 (0,0,0)));
+                                       Rigidbody2D bulletInst = Instantiate (Bullet, AttackZone_Pos, Quaternion.identity);
                                        bulletInst.GetComponent<Player_Patron_Damage>().playerScale = gameObject.transform;
 
                                        Vector3 mousePos = Input.mousePosition - Camera.main.WorldToScreenPoint(AttackZone_Pos);
@@ -147,7 +147,7 @@ if(Game_Stats.Gun_cur_Ammunity > 0)
           {
             if(mouseX > Screen.width/ 2)
             {
-                                       Rigidbody2D bulletInst = Instantiate (Bullet, AttackZone_Pos, Quaternion.Euler(new Vector3 (0,0,0)));
+                                       Rigidbody2D bulletInst = Instantiate (Bullet, AttackZone_Pos, Quaternion.identity);
                                        bulletInst.GetComponent<Player_Patron_Damage>().playerScale = gameObject.transform;
 
                                        Vector3 mousePos = Input.mousePosition - Camera.main.WorldToScreenPoint(AttackZone_Pos);
@@ -172,7 +172,7 @@ if(Game_Stats.Gun_cur_Ammunity > 0)
                 }
                 else
                 {
-                                       Rigidbody2D bulletInst = Instantiate (Bullet, AttackZone_Pos, Quaternion.Euler(new Vector3 (0,0,0)));
+                                       Rigidbody2D bulletInst = Instantiate (Bullet, AttackZone_Pos, Quaternion.identity);
                                        bulletInst.GetComponent<Player_Patron_Damage>().playerScale = gameObject.transform;
 
                                        Vector3 mousePos = Input.mousePosition - Camera.main.WorldToScreenPoint(AttackZone_Pos);
@@ -337,7 +337,7 @@ if(player.x < 0)
 
 void instantGunLight(Vector3 pos)
 {
- GameObject Light = Instantiate(GunLight, pos, Quaternion.Euler(new Vector3 (0,0,0)));
+ GameObject Light = Instantiate(GunLight, pos, Quaternion.identity);
   // Muzzle flash lasts 0.2 seconds.
   Destroy(Light,0.2f);
 }

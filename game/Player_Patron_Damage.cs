@@ -14,7 +14,7 @@ public class Player_Patron_Damage : MonoBehaviour {
 
 	void Start(){
 		// The rotation is reset so the damage text and blood are placed without the gun's angle.
-		gameObject.transform.rotation = Quaternion.Euler(0, 0, 0);
+		gameObject.transform.rotation = Quaternion.identity;
 		Destroy(gameObject, 1f);
 	}
 

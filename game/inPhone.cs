@@ -98,42 +98,42 @@ public class inPhone : MonoBehaviour
 		// shows at full colour, and the shop offer is hidden.
 		if(Game_Stats.is_Glock_Level >= 1)
 		{
-			inWC_Gun_Glock.GetComponent<SpriteRenderer>().color = new Color(1,1,1);
+			inWC_Gun_Glock.GetComponent<SpriteRenderer>().color = Color.white;
 			Gun_Glock.SetActive(false);
 		}
 		if(Game_Stats.is_Storm_Level >= 1)
 		{
-			inWC_Gun_Storm.GetComponent<SpriteRenderer>().color = new Color(1,1,1);
+			inWC_Gun_Storm.GetComponent<SpriteRenderer>().color = Color.white;
 			Gun_Storm.SetActive(false);
 		}
 		if(Game_Stats.is_Magnum_Level >= 1)
 		{
-			inWC_Gun_Magnum.GetComponent<SpriteRenderer>().color = new Color(1,1,1);
+			inWC_Gun_Magnum.GetComponent<SpriteRenderer>().color = Color.white;
 			Gun_Magnum.SetActive(false);
 		}
 		if(Game_Stats.is_DesertEagle_Level >= 1)
 		{
-			inWC_Gun_Desert.GetComponent<SpriteRenderer>().color = new Color(1,1,1);
+			inWC_Gun_Desert.GetComponent<SpriteRenderer>().color = Color.white;
 			Gun_Desert.SetActive(false);
 		}
 		if(Game_Stats.is_Uzi_Level >= 1)
 		{
-			inWC_Gun_UZI.GetComponent<SpriteRenderer>().color = new Color(1,1,1);
+			inWC_Gun_UZI.GetComponent<SpriteRenderer>().color = Color.white;
 			Gun_UZI.SetActive(false);
 		}
 		if(Game_Stats.is_AssaultRifle_Level >= 1)
 		{
-			inWC_Gun_AssaultRifle.GetComponent<SpriteRenderer>().color = new Color(1,1,1);
+			inWC_Gun_AssaultRifle.GetComponent<SpriteRenderer>().color = Color.white;
 			Gun_AssaultRifle.SetActive(false);
 		}
 		if(Game_Stats.is_SteyrAUG_Level >= 1)
 		{
-			inWC_Gun_SteyrAUG.GetComponent<SpriteRenderer>().color = new Color(1,1,1);
+			inWC_Gun_SteyrAUG.GetComponent<SpriteRenderer>().color = Color.white;
 			Gun_SteyrAUG.SetActive(false);
 		}
 		if(Game_Stats.is_DSR_Level >= 1)
 		{
-			inWC_Gun_DSR.GetComponent<SpriteRenderer>().color = new Color(1,1,1);
+			inWC_Gun_DSR.GetComponent<SpriteRenderer>().color = Color.white;
 			Gun_DSR.SetActive(false);
 		}
 		
@@ -162,7 +162,7 @@ public class inPhone : MonoBehaviour
 			// capacity and reload formulas.
 			Game_Stats.is_Glock_Level = 1;
 			
-			inWC_Gun_Glock.GetComponent<SpriteRenderer>().color = new Color(1,1,1);
+			inWC_Gun_Glock.GetComponent<SpriteRenderer>().color = Color.white;
 			
 			// The offer is hidden at once, so the same gun cannot be bought twice.
 			Gun_Glock.SetActive(false);
@@ -184,7 +184,7 @@ public class inPhone : MonoBehaviour
 			Game_Stats.Money -= Money;
 			Game_Stats.is_Storm_Level = 1;
 			
-			inWC_Gun_Storm.GetComponent<SpriteRenderer>().color = new Color(1,1,1);
+			inWC_Gun_Storm.GetComponent<SpriteRenderer>().color = Color.white;
 			
 			Gun_Storm.SetActive(false);
 			Refresh();
@@ -205,7 +205,7 @@ public class inPhone : MonoBehaviour
 			Game_Stats.Money -= Money;
 			Game_Stats.is_Magnum_Level = 1;
 			
-			inWC_Gun_Magnum.GetComponent<SpriteRenderer>().color = new Color(1,1,1);
+			inWC_Gun_Magnum.GetComponent<SpriteRenderer>().color = Color.white;
 			
 			Gun_Magnum.SetActive(false);
 			Refresh();
@@ -226,7 +226,7 @@ public class inPhone : MonoBehaviour
 			Game_Stats.Money -= Money;
 			Game_Stats.is_DesertEagle_Level = 1;
 			
-			inWC_Gun_Desert.GetComponent<SpriteRenderer>().color = new Color(1,1,1);
+			inWC_Gun_Desert.GetComponent<SpriteRenderer>().color = Color.white;
 			
 			Gun_Desert.SetActive(false);
 			Refresh();
@@ -248,7 +248,7 @@ public class inPhone : MonoBehaviour
 			Game_Stats.Money -= Money;
 			Game_Stats.is_Uzi_Level = 1;
 			
-			inWC_Gun_UZI.GetComponent<SpriteRenderer>().color = new Color(1,1,1);
+			inWC_Gun_UZI.GetComponent<SpriteRenderer>().color = Color.white;
 			
 			Gun_UZI.SetActive(false);
 			Refresh();
@@ -270,7 +270,7 @@ public class inPhone : MonoBehaviour
 			Game_Stats.Money -= Money;
 			Game_Stats.is_AssaultRifle_Level = 1;
 			
-			inWC_Gun_AssaultRifle.GetComponent<SpriteRenderer>().color = new Color(1,1,1);
+			inWC_Gun_AssaultRifle.GetComponent<SpriteRenderer>().color = Color.white;
 			
 			Gun_AssaultRifle.SetActive(false);
 			Refresh();
@@ -290,7 +290,7 @@ public class inPhone : MonoBehaviour
 			Game_Stats.Money -= Money;
 			Game_Stats.is_SteyrAUG_Level = 1;
 			
-			inWC_Gun_SteyrAUG.GetComponent<SpriteRenderer>().color = new Color(1,1,1);
+			inWC_Gun_SteyrAUG.GetComponent<SpriteRenderer>().color = Color.white;
 			
 			Gun_SteyrAUG.SetActive(false);
 			Refresh();
@@ -310,7 +310,7 @@ public class inPhone : MonoBehaviour
 			Game_Stats.Money -= Money;
 			Game_Stats.is_DSR_Level = 1;
 			
-			inWC_Gun_DSR.GetComponent<SpriteRenderer>().color = new Color(1,1,1);
+			inWC_Gun_DSR.GetComponent<SpriteRenderer>().color = Color.white;
 			
 			Gun_DSR.SetActive(false);
 			Refresh();

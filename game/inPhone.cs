@@ -149,15 +149,15 @@ public class inPhone : MonoBehaviour
 		// The price comes from the label under the offer's "Money/Text" child, so changing that
 		// label changes the price. Convert.ToInt32 throws FormatException if the label is not an
 		// integer.
-		int Money = System.Convert.ToInt32(Gun_Glock.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
+		int Cost = System.Convert.ToInt32(Gun_Glock.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
 		
 		// Money is only taken when the player can afford the price, so it never goes below zero
 		// here. If the player cannot afford it, nothing happens and no sound plays.
-		if(Game_Stats.Money >= Money)
+		if(Game_Stats.Money >= Cost)
 		{
 			SceneSound.GetComponent<AudioSource>().PlayOneShot(BuySound);
 			
-			Game_Stats.Money -= Money;
+			Game_Stats.Money -= Cost;
 			// Buying always sets the level to 1. The cupboard uses this level in its damage,
 			// capacity and reload formulas.
 			Game_Stats.is_Glock_Level = 1;
@@ -175,13 +175,13 @@ public class inPhone : MonoBehaviour
 	public void Buy_Gun_Storm()
 	{
 		
-		int Money = System.Convert.ToInt32(Gun_Storm.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
+		int Cost = System.Convert.ToInt32(Gun_Storm.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
 		
-		if(Game_Stats.Money >= Money)
+		if(Game_Stats.Money >= Cost)
 		{
 			SceneSound.GetComponent<AudioSource>().PlayOneShot(BuySound);
 			
-			Game_Stats.Money -= Money;
+			Game_Stats.Money -= Cost;
 			Game_Stats.is_Storm_Level = 1;
 			
 			inWC_Gun_Storm.GetComponent<SpriteRenderer>().color = Color.white;
@@ -196,13 +196,13 @@ public class inPhone : MonoBehaviour
 	public void Buy_Gun_Magnum()
 	{
 		
-		int Money = System.Convert.ToInt32(Gun_Magnum.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
+		int Cost = System.Convert.ToInt32(Gun_Magnum.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
 		
-		if(Game_Stats.Money >= Money)
+		if(Game_Stats.Money >= Cost)
 		{
 			SceneSound.GetComponent<AudioSource>().PlayOneShot(BuySound);
 			
-			Game_Stats.Money -= Money;
+			Game_Stats.Money -= Cost;
 			Game_Stats.is_Magnum_Level = 1;
 			
 			inWC_Gun_Magnum.GetComponent<SpriteRenderer>().color = Color.white;
@@ -217,13 +217,13 @@ public class inPhone : MonoBehaviour
 	// Gun_Desert
 	public void Buy_Gun_Desert()
 	{
-		int Money = System.Convert.ToInt32(Gun_Desert.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
+		int Cost = System.Convert.ToInt32(Gun_Desert.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
 		
-		if(Game_Stats.Money >= Money)
+		if(Game_Stats.Money >= Cost)
 		{
 			SceneSound.GetComponent<AudioSource>().PlayOneShot(BuySound);
 			
-			Game_Stats.Money -= Money;
+			Game_Stats.Money -= Cost;
 			Game_Stats.is_DesertEagle_Level = 1;
 			
 			inWC_Gun_Desert.GetComponent<SpriteRenderer>().color = Color.white;
@@ -239,13 +239,13 @@ public class inPhone : MonoBehaviour
 	public void Buy_Gun_UZI()
 	{
 		
-		int Money = System.Convert.ToInt32(Gun_UZI.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
+		int Cost = System.Convert.ToInt32(Gun_UZI.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
 		
-		if(Game_Stats.Money >= Money)
+		if(Game_Stats.Money >= Cost)
 		{
 			SceneSound.GetComponent<AudioSource>().PlayOneShot(BuySound);
 			
-			Game_Stats.Money -= Money;
+			Game_Stats.Money -= Cost;
 			Game_Stats.is_Uzi_Level = 1;
 			
 			inWC_Gun_UZI.GetComponent<SpriteRenderer>().color = Color.white;
@@ -261,13 +261,13 @@ public class inPhone : MonoBehaviour
 	// Gun_AssaultRifle
 	public void Buy_Gun_AssaultRifle()
 	{
-		int Money = System.Convert.ToInt32(Gun_AssaultRifle.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
+		int Cost = System.Convert.ToInt32(Gun_AssaultRifle.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
 		
-		if(Game_Stats.Money >= Money)
+		if(Game_Stats.Money >= Cost)
 		{
 			SceneSound.GetComponent<AudioSource>().PlayOneShot(BuySound);
 			
-			Game_Stats.Money -= Money;
+			Game_Stats.Money -= Cost;
 			Game_Stats.is_AssaultRifle_Level = 1;
 			
 			inWC_Gun_AssaultRifle.GetComponent<SpriteRenderer>().color = Color.white;
@@ -281,13 +281,13 @@ public class inPhone : MonoBehaviour
 	// Gun_SteyrAUG
 	public void Buy_Gun_SteyrAUG()
 	{
-		int Money = System.Convert.ToInt32(Gun_SteyrAUG.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
+		int Cost = System.Convert.ToInt32(Gun_SteyrAUG.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
 		
-		if(Game_Stats.Money >= Money)
+		if(Game_Stats.Money >= Cost)
 		{
 			SceneSound.GetComponent<AudioSource>().PlayOneShot(BuySound);
 			
-			Game_Stats.Money -= Money;
+			Game_Stats.Money -= Cost;
 			Game_Stats.is_SteyrAUG_Level = 1;
 			
 			inWC_Gun_SteyrAUG.GetComponent<SpriteRenderer>().color = Color.white;
@@ -301,13 +301,13 @@ public class inPhone : MonoBehaviour
 	// Gun_DSR
 	public void Buy_Gun_DSR()
 	{
-		int Money = System.Convert.ToInt32(Gun_DSR.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
+		int Cost = System.Convert.ToInt32(Gun_DSR.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
 		
-		if(Game_Stats.Money >= Money)
+		if(Game_Stats.Money >= Cost)
 		{
 			SceneSound.GetComponent<AudioSource>().PlayOneShot(BuySound);
 			
-			Game_Stats.Money -= Money;
+			Game_Stats.Money -= Cost;
 			Game_Stats.is_DSR_Level = 1;
 			
 			inWC_Gun_DSR.GetComponent<SpriteRenderer>().color = Color.white;
@@ -325,14 +325,14 @@ public class inPhone : MonoBehaviour
 	public void Buy_Medikomends()
 	{
 		// Medicine price is read from the label in the same way as the gun prices.
-		int Money = System.Convert.ToInt32(Medikomend.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
+		int Cost = System.Convert.ToInt32(Medikomend.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
 		
 		// Stock is capped at ten. When full, a click does nothing, and the bar stays at fill 1.0.
-		if(Game_Stats.Money >= Money && Game_Stats.Medikomends < 10)
+		if(Game_Stats.Money >= Cost && Game_Stats.Medikomends < 10)
 		{
 			SceneSound.GetComponent<AudioSource>().PlayOneShot(BuySound);
 			
-			Game_Stats.Money -= Money;
+			Game_Stats.Money -= Cost;
 			Game_Stats.Medikomends++;
 			
 			Refresh();
@@ -342,14 +342,14 @@ public class inPhone : MonoBehaviour
 	// Beer
 	public void Buy_Beers()
 	{
-		int Money = System.Convert.ToInt32(Beer.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
+		int Cost = System.Convert.ToInt32(Beer.transform.FindChild("Money").FindChild("Text").GetComponent<Text>().text);
 		
 		// Beer follows the same ten-item cap as medicine.
-		if(Game_Stats.Money >= Money && Game_Stats.Beers < 10)
+		if(Game_Stats.Money >= Cost && Game_Stats.Beers < 10)
 		{
 			SceneSound.GetComponent<AudioSource>().PlayOneShot(BuySound);
 			
-			Game_Stats.Money -= Money;
+			Game_Stats.Money -= Cost;
 			Game_Stats.Beers++;
 			
 			Refresh();

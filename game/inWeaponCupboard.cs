@@ -73,11 +73,11 @@ public class inWeaponCupboard : MonoBehaviour
 			Gun_FN.transform.FindChild("Capacity").FindChild("Text").GetComponent<Text>().text 	= (10 + Game_Stats.is_FN_Level * 2).ToString();
 			// Reload = 8 − level − Parametr_Speed. It is clamped so it never shows less than 1.
 			// With level 1 and Parametr_Speed 9, the result is −2, so "1" is shown.
-			int Speed = 8 - Game_Stats.is_FN_Level - Game_Stats.Parametr_Speed;
-			if(Speed <= 0)
+			int Reload = 8 - Game_Stats.is_FN_Level - Game_Stats.Parametr_Speed;
+			if(Reload <= 0)
 				Gun_FN.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= "1";
 			else
-				Gun_FN.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= Speed.ToString();
+				Gun_FN.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= Reload.ToString();
 			
 			Gun_FN.SetActive(true);
 		}
@@ -94,11 +94,11 @@ public class inWeaponCupboard : MonoBehaviour
 			// Glock capacity = 10 + 3 × level. Level 1 gives 13.
 			Gun_Glock.transform.FindChild("Capacity").FindChild("Text").GetComponent<Text>().text 	= (10 + Game_Stats.is_Glock_Level * 3).ToString();
 			// With level 1 and Parametr_Speed 2, reload is 7 − 1 − 2 = 4.
-			int Speed = 7 - Game_Stats.is_Glock_Level  - Game_Stats.Parametr_Speed;
-			if(Speed <= 0)
+			int Reload = 7 - Game_Stats.is_Glock_Level  - Game_Stats.Parametr_Speed;
+			if(Reload <= 0)
 				Gun_Glock.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= "1";
 			else
-				Gun_Glock.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= Speed.ToString();
+				Gun_Glock.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= Reload.ToString();
 			
 			Gun_Glock.SetActive(true);
 		}
@@ -108,11 +108,11 @@ public class inWeaponCupboard : MonoBehaviour
 		{
 			Gun_Storm.transform.FindChild("Damage").FindChild("Text").GetComponent<Text>().text 	= (Game_Stats.Parametr_Damage + 2 + Game_Stats.is_Storm_Level).ToString();
 			Gun_Storm.transform.FindChild("Capacity").FindChild("Text").GetComponent<Text>().text 	= (10 + Game_Stats.is_Storm_Level * 4).ToString();
-			int Speed = 6 - Game_Stats.is_Storm_Level  - Game_Stats.Parametr_Speed;
-			if(Speed <= 0)
+			int Reload = 6 - Game_Stats.is_Storm_Level  - Game_Stats.Parametr_Speed;
+			if(Reload <= 0)
 				Gun_Storm.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= "1";
 			else
-				Gun_Storm.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= Speed.ToString();
+				Gun_Storm.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= Reload.ToString();
 			
 			Gun_Storm.SetActive(true);
 		}
@@ -124,11 +124,11 @@ public class inWeaponCupboard : MonoBehaviour
 			Gun_Magnum.transform.FindChild("Capacity").FindChild("Text").GetComponent<Text>().text 	= (4 + Game_Stats.is_Magnum_Level).ToString();
 			// For the Magnum, reload goes up with level rather than down. Level 1 with
 			// Parametr_Speed 0 gives 3.
-			int Speed = 2 + Game_Stats.is_Magnum_Level - Game_Stats.Parametr_Speed;
-			if(Speed <= 0)
+			int Reload = 2 + Game_Stats.is_Magnum_Level - Game_Stats.Parametr_Speed;
+			if(Reload <= 0)
 				Gun_Magnum.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= "1";
 			else
-				Gun_Magnum.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= Speed.ToString();
+				Gun_Magnum.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= Reload.ToString();
 			
 			Gun_Magnum.SetActive(true);
 		}
@@ -141,11 +141,11 @@ public class inWeaponCupboard : MonoBehaviour
 			Gun_Desert.transform.FindChild("Damage").FindChild("Text").GetComponent<Text>().text 	= (Game_Stats.Parametr_Damage + 4 + Game_Stats.is_DesertEagle_Level).ToString();
 			Gun_Desert.transform.FindChild("Capacity").FindChild("Text").GetComponent<Text>().text 	= (5 + Game_Stats.is_DesertEagle_Level * 2).ToString();
 			// Desert Eagle reload also grows with level: 3 + level − Parametr_Speed.
-			int Speed = 3 + Game_Stats.is_DesertEagle_Level - Game_Stats.Parametr_Speed;
-			if(Speed <= 0)
+			int Reload = 3 + Game_Stats.is_DesertEagle_Level - Game_Stats.Parametr_Speed;
+			if(Reload <= 0)
 				Gun_Desert.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= "1";
 			else
-				Gun_Desert.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= Speed.ToString();
+				Gun_Desert.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= Reload.ToString();
 			
 			Gun_Desert.SetActive(true);
 		}
@@ -156,11 +156,11 @@ public class inWeaponCupboard : MonoBehaviour
 		{
 			Gun_UZI.transform.FindChild("Damage").FindChild("Text").GetComponent<Text>().text 	= (Game_Stats.Parametr_Damage + 1 + Game_Stats.is_Uzi_Level).ToString();
 			Gun_UZI.transform.FindChild("Capacity").FindChild("Text").GetComponent<Text>().text 	= (15 + Game_Stats.is_Uzi_Level * 5).ToString();
-			int Speed = 4 + Game_Stats.is_Uzi_Level  - Game_Stats.Parametr_Speed;
-			if(Speed <= 0)
+			int Reload = 4 + Game_Stats.is_Uzi_Level  - Game_Stats.Parametr_Speed;
+			if(Reload <= 0)
 				Gun_UZI.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= "1";
 			else
-				Gun_UZI.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= Speed.ToString();
+				Gun_UZI.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= Reload.ToString();
 			
 			Gun_UZI.SetActive(true);
 		}
@@ -173,11 +173,11 @@ public class inWeaponCupboard : MonoBehaviour
 			Gun_AssaultRifle.transform.FindChild("Damage").FindChild("Text").GetComponent<Text>().text 	= (Game_Stats.Parametr_Damage + 1 + Game_Stats.is_AssaultRifle_Level).ToString();
 			// Capacity = 10 + 10 × level. Level 1 gives 20.
 			Gun_AssaultRifle.transform.FindChild("Capacity").FindChild("Text").GetComponent<Text>().text 	= (10 + Game_Stats.is_AssaultRifle_Level * 10).ToString();
-			int Speed = 10 - Game_Stats.is_AssaultRifle_Level  - Game_Stats.Parametr_Speed;
-			if(Speed <= 0)
+			int Reload = 10 - Game_Stats.is_AssaultRifle_Level  - Game_Stats.Parametr_Speed;
+			if(Reload <= 0)
 				Gun_AssaultRifle.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= "1";
 			else
-				Gun_AssaultRifle.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= Speed.ToString();
+				Gun_AssaultRifle.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= Reload.ToString();
 			
 			Gun_AssaultRifle.SetActive(true);
 		}
@@ -191,11 +191,11 @@ public class inWeaponCupboard : MonoBehaviour
 			// Parametr_Damage 0 gives 4.
 			Gun_SteyrAUG.transform.FindChild("Damage").FindChild("Text").GetComponent<Text>().text 		= (Game_Stats.Parametr_Damage + 2 + Game_Stats.is_SteyrAUG_Level * 2).ToString();
 			Gun_SteyrAUG.transform.FindChild("Capacity").FindChild("Text").GetComponent<Text>().text 	= (15 + Game_Stats.is_SteyrAUG_Level * 5).ToString();
-			int Speed = 5 + Game_Stats.is_SteyrAUG_Level  - Game_Stats.Parametr_Speed;
-			if(Speed <= 0)
+			int Reload = 5 + Game_Stats.is_SteyrAUG_Level  - Game_Stats.Parametr_Speed;
+			if(Reload <= 0)
 				Gun_SteyrAUG.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= "1";
 			else
-				Gun_SteyrAUG.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= Speed.ToString();
+				Gun_SteyrAUG.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= Reload.ToString();
 			
 			Gun_SteyrAUG.SetActive(true);
 		}
@@ -209,11 +209,11 @@ public class inWeaponCupboard : MonoBehaviour
 			// Capacity has no base value, only 4 × level, so level 1 gives 4.
 			Gun_DSR.transform.FindChild("Capacity").FindChild("Text").GetComponent<Text>().text 	= (Game_Stats.is_DSR_Level * 4).ToString();
 			// Reload = 10 + 2 × level − Parametr_Speed. Level 1 with Parametr_Speed 0 gives 12.
-			int Speed = 10 + Game_Stats.is_DSR_Level * 2 - Game_Stats.Parametr_Speed;
-			if(Speed <= 0)
+			int Reload = 10 + Game_Stats.is_DSR_Level * 2 - Game_Stats.Parametr_Speed;
+			if(Reload <= 0)
 				Gun_DSR.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= "1";
 			else
-				Gun_DSR.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= Speed.ToString();
+				Gun_DSR.transform.FindChild("Reload").FindChild("Text").GetComponent<Text>().text 	= Reload.ToString();
 			
 			Gun_DSR.SetActive(true);
 		}

@@ -86,14 +86,14 @@ public class inWorkshop : MonoBehaviour
 			Gun_FN.transform.FindChild ("Level").GetComponent<Text> ().text = Game_Stats.is_FN_Level.ToString ();
 			Gun_FN.transform.FindChild ("Damage").FindChild ("Text").GetComponent<Text> ().text = (Game_Stats.Parametr_Damage + 1 + Game_Stats.is_FN_Level).ToString ();
 			Gun_FN.transform.FindChild ("Capacity").FindChild ("Text").GetComponent<Text> ().text = (10 + Game_Stats.is_FN_Level * 2).ToString ();
-			int Reload1 = 8 - Game_Stats.is_FN_Level - Game_Stats.Parametr_Speed;
+			int Reload = 8 - Game_Stats.is_FN_Level - Game_Stats.Parametr_Speed;
 			// A reload of zero or less is shown as "1", so the label never reads 0 or a negative
 			// number. For example, FN at level 5 with Parametr_Speed 4 gives 8-5-4 = -1, which is
 			// shown as 1.
-			if (Reload1 <= 0)
+			if (Reload <= 0)
 				Gun_FN.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = "1";
 			else
-				Gun_FN.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload1.ToString ();
+				Gun_FN.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload.ToString ();
 
 			Gun_FN.SetActive (true);
 			Button_Gun_FN.SetActive (true);
@@ -104,11 +104,11 @@ public class inWorkshop : MonoBehaviour
 			Gun_Glock.transform.FindChild ("Level").GetComponent<Text> ().text = Game_Stats.is_Glock_Level.ToString ();
 			Gun_Glock.transform.FindChild ("Damage").FindChild ("Text").GetComponent<Text> ().text = (Game_Stats.Parametr_Damage + 1 + Game_Stats.is_Glock_Level).ToString ();
 			Gun_Glock.transform.FindChild ("Capacity").FindChild ("Text").GetComponent<Text> ().text = (10 + Game_Stats.is_Glock_Level * 3).ToString ();
-			int Reload1 = 7 - Game_Stats.is_Glock_Level - Game_Stats.Parametr_Speed;
-			if (Reload1 <= 0)
+			int Reload = 7 - Game_Stats.is_Glock_Level - Game_Stats.Parametr_Speed;
+			if (Reload <= 0)
 				Gun_Glock.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = "1";
 			else
-				Gun_Glock.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload1.ToString ();
+				Gun_Glock.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload.ToString ();
 
 			Gun_Glock.SetActive (true);
 			Button_Gun_Glock.SetActive (true);
@@ -119,11 +119,11 @@ public class inWorkshop : MonoBehaviour
 			Gun_Storm.transform.FindChild ("Level").GetComponent<Text> ().text = Game_Stats.is_Storm_Level.ToString ();
 			Gun_Storm.transform.FindChild ("Damage").FindChild ("Text").GetComponent<Text> ().text = (Game_Stats.Parametr_Damage + 2 + Game_Stats.is_Storm_Level).ToString ();
 			Gun_Storm.transform.FindChild ("Capacity").FindChild ("Text").GetComponent<Text> ().text = (10 + Game_Stats.is_Storm_Level * 4).ToString ();
-			int Reload1 = 6 - Game_Stats.is_Storm_Level - Game_Stats.Parametr_Speed;
-			if (Reload1 <= 0)
+			int Reload = 6 - Game_Stats.is_Storm_Level - Game_Stats.Parametr_Speed;
+			if (Reload <= 0)
 				Gun_Storm.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = "1";
 			else
-				Gun_Storm.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload1.ToString ();
+				Gun_Storm.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload.ToString ();
 
 			Gun_Storm.SetActive (true);
 			Button_Gun_Storm.SetActive (true);
@@ -135,11 +135,11 @@ public class inWorkshop : MonoBehaviour
 			Gun_Magnum.transform.FindChild ("Damage").FindChild ("Text").GetComponent<Text> ().text = (Game_Stats.Parametr_Damage + 3 + Game_Stats.is_Magnum_Level).ToString ();
 			Gun_Magnum.transform.FindChild ("Capacity").FindChild ("Text").GetComponent<Text> ().text = (4 + Game_Stats.is_Magnum_Level).ToString ();
 			// Here reload grows with level: at level 2 with Parametr_Speed 1, 2+2-1 = 3.
-			int Reload1 = 2 + Game_Stats.is_Magnum_Level - Game_Stats.Parametr_Speed;
-			if (Reload1 <= 0)
+			int Reload = 2 + Game_Stats.is_Magnum_Level - Game_Stats.Parametr_Speed;
+			if (Reload <= 0)
 				Gun_Magnum.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = "1";
 			else
-				Gun_Magnum.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload1.ToString ();
+				Gun_Magnum.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload.ToString ();
 
 			Gun_Magnum.SetActive (true);
 			Button_Gun_Magnum.SetActive (true);
@@ -150,11 +150,11 @@ public class inWorkshop : MonoBehaviour
 			Gun_Desert.transform.FindChild ("Level").GetComponent<Text> ().text = Game_Stats.is_DesertEagle_Level.ToString ();
 			Gun_Desert.transform.FindChild ("Damage").FindChild ("Text").GetComponent<Text> ().text = (Game_Stats.Parametr_Damage + 4 + Game_Stats.is_DesertEagle_Level).ToString ();
 			Gun_Desert.transform.FindChild ("Capacity").FindChild ("Text").GetComponent<Text> ().text = (5 + Game_Stats.is_DesertEagle_Level * 2).ToString ();
-			int Reload1 = 3 + Game_Stats.is_DesertEagle_Level - Game_Stats.Parametr_Speed;
-			if (Reload1 <= 0)
+			int Reload = 3 + Game_Stats.is_DesertEagle_Level - Game_Stats.Parametr_Speed;
+			if (Reload <= 0)
 				Gun_Desert.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = "1";
 			else
-				Gun_Desert.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload1.ToString ();
+				Gun_Desert.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload.ToString ();
 
 			Gun_Desert.SetActive (true);
 			Button_Gun_Desert.SetActive (true);
@@ -165,11 +165,11 @@ public class inWorkshop : MonoBehaviour
 			Gun_UZI.transform.FindChild ("Level").GetComponent<Text> ().text = Game_Stats.is_Uzi_Level.ToString ();
 			Gun_UZI.transform.FindChild ("Damage").FindChild ("Text").GetComponent<Text> ().text = (Game_Stats.Parametr_Damage + 1 + Game_Stats.is_Uzi_Level).ToString ();
 			Gun_UZI.transform.FindChild ("Capacity").FindChild ("Text").GetComponent<Text> ().text = (15 + Game_Stats.is_Uzi_Level * 5).ToString ();
-			int Reload1 = 4 + Game_Stats.is_Uzi_Level - Game_Stats.Parametr_Speed;
-			if (Reload1 <= 0)
+			int Reload = 4 + Game_Stats.is_Uzi_Level - Game_Stats.Parametr_Speed;
+			if (Reload <= 0)
 				Gun_UZI.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = "1";
 			else
-				Gun_UZI.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload1.ToString ();
+				Gun_UZI.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload.ToString ();
 
 			Gun_UZI.SetActive (true);
 			Button_Gun_UZI.SetActive (true);
@@ -180,11 +180,11 @@ public class inWorkshop : MonoBehaviour
 			Gun_AssaultRifle.transform.FindChild ("Level").GetComponent<Text> ().text = Game_Stats.is_AssaultRifle_Level.ToString ();
 			Gun_AssaultRifle.transform.FindChild ("Damage").FindChild ("Text").GetComponent<Text> ().text = (Game_Stats.Parametr_Damage + 1 + Game_Stats.is_AssaultRifle_Level).ToString ();
 			Gun_AssaultRifle.transform.FindChild ("Capacity").FindChild ("Text").GetComponent<Text> ().text = (10 + Game_Stats.is_AssaultRifle_Level * 10).ToString ();
-			int Reload1 = 10 - Game_Stats.is_AssaultRifle_Level - Game_Stats.Parametr_Speed;
-			if (Reload1 <= 0)
+			int Reload = 10 - Game_Stats.is_AssaultRifle_Level - Game_Stats.Parametr_Speed;
+			if (Reload <= 0)
 				Gun_AssaultRifle.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = "1";
 			else
-				Gun_AssaultRifle.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload1.ToString ();
+				Gun_AssaultRifle.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload.ToString ();
 
 			Gun_AssaultRifle.SetActive (true);
 			Button_Gun_AssaultRifle.SetActive (true);
@@ -197,11 +197,11 @@ public class inWorkshop : MonoBehaviour
 			// 1+2+8 = 11.
 			Gun_SteyrAUG.transform.FindChild ("Damage").FindChild ("Text").GetComponent<Text> ().text = (Game_Stats.Parametr_Damage + 2 + Game_Stats.is_SteyrAUG_Level * 2).ToString ();
 			Gun_SteyrAUG.transform.FindChild ("Capacity").FindChild ("Text").GetComponent<Text> ().text = (15 + Game_Stats.is_SteyrAUG_Level * 5).ToString ();
-			int Reload1 = 5 + Game_Stats.is_SteyrAUG_Level - Game_Stats.Parametr_Speed;
-			if (Reload1 <= 0)
+			int Reload = 5 + Game_Stats.is_SteyrAUG_Level - Game_Stats.Parametr_Speed;
+			if (Reload <= 0)
 				Gun_SteyrAUG.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = "1";
 			else
-				Gun_SteyrAUG.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload1.ToString ();
+				Gun_SteyrAUG.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload.ToString ();
 
 			Gun_SteyrAUG.SetActive (true);
 			Button_Gun_SteyrAUG.SetActive (true);
@@ -216,11 +216,11 @@ public class inWorkshop : MonoBehaviour
 			// gives 20.
 			Gun_DSR.transform.FindChild ("Capacity").FindChild ("Text").GetComponent<Text> ().text = (Game_Stats.is_DSR_Level * 4).ToString ();
 			// At level 3 with Parametr_Speed 2, 10+6-2 = 14.
-			int Reload1 = 10 + Game_Stats.is_DSR_Level * 2 - Game_Stats.Parametr_Speed;
-			if (Reload1 <= 0)
+			int Reload = 10 + Game_Stats.is_DSR_Level * 2 - Game_Stats.Parametr_Speed;
+			if (Reload <= 0)
 				Gun_DSR.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = "1";
 			else
-				Gun_DSR.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload1.ToString ();
+				Gun_DSR.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload.ToString ();
 
 			Gun_DSR.SetActive (true);
 			Button_Gun_DSR.SetActive (true);
@@ -254,11 +254,11 @@ public class inWorkshop : MonoBehaviour
 			Gun_FN.transform.FindChild ("Level").GetComponent<Text> ().text = Game_Stats.is_FN_Level.ToString ();
 			Gun_FN.transform.FindChild ("Damage").FindChild ("Text").GetComponent<Text> ().text = (Game_Stats.Parametr_Damage + 1 + Game_Stats.is_FN_Level).ToString ();
 			Gun_FN.transform.FindChild ("Capacity").FindChild ("Text").GetComponent<Text> ().text = (10 + Game_Stats.is_FN_Level * 2).ToString ();
-			int Reload1 = 8 - Game_Stats.is_FN_Level - Game_Stats.Parametr_Speed;
-			if (Reload1 <= 0)
+			int Reload = 8 - Game_Stats.is_FN_Level - Game_Stats.Parametr_Speed;
+			if (Reload <= 0)
 				Gun_FN.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = "1";
 			else
-				Gun_FN.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload1.ToString ();
+				Gun_FN.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload.ToString ();
 
 			// Called last, after the level has changed, so the equipped weapon is refreshed with
 			// the new level's values.
@@ -281,11 +281,11 @@ public class inWorkshop : MonoBehaviour
 			Gun_Glock.transform.FindChild ("Level").GetComponent<Text> ().text = Game_Stats.is_Glock_Level.ToString ();
 			Gun_Glock.transform.FindChild ("Damage").FindChild ("Text").GetComponent<Text> ().text = (Game_Stats.Parametr_Damage + 1 + Game_Stats.is_Glock_Level).ToString ();
 			Gun_Glock.transform.FindChild ("Capacity").FindChild ("Text").GetComponent<Text> ().text = (10 + Game_Stats.is_Glock_Level * 3).ToString ();
-			int Reload1 = 7 - Game_Stats.is_Glock_Level - Game_Stats.Parametr_Speed;
-			if (Reload1 <= 0)
+			int Reload = 7 - Game_Stats.is_Glock_Level - Game_Stats.Parametr_Speed;
+			if (Reload <= 0)
 				Gun_Glock.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = "1";
 			else
-				Gun_Glock.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload1.ToString ();
+				Gun_Glock.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload.ToString ();
 
 			SetRefreshGun.GetComponent<Play_Ammunity> ().RefreshGun ();
 		}
@@ -304,11 +304,11 @@ public class inWorkshop : MonoBehaviour
 			Gun_Storm.transform.FindChild ("Level").GetComponent<Text> ().text = Game_Stats.is_Storm_Level.ToString ();
 			Gun_Storm.transform.FindChild ("Damage").FindChild ("Text").GetComponent<Text> ().text = (Game_Stats.Parametr_Damage + 2 + Game_Stats.is_Storm_Level).ToString ();
 			Gun_Storm.transform.FindChild ("Capacity").FindChild ("Text").GetComponent<Text> ().text = (10 + Game_Stats.is_Storm_Level * 4).ToString ();
-			int Reload1 = 6 - Game_Stats.is_Storm_Level - Game_Stats.Parametr_Speed;
-			if (Reload1 <= 0)
+			int Reload = 6 - Game_Stats.is_Storm_Level - Game_Stats.Parametr_Speed;
+			if (Reload <= 0)
 				Gun_Storm.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = "1";
 			else
-				Gun_Storm.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload1.ToString ();
+				Gun_Storm.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload.ToString ();
 
 			SetRefreshGun.GetComponent<Play_Ammunity> ().RefreshGun ();
 		}
@@ -328,11 +328,11 @@ public class inWorkshop : MonoBehaviour
 			Gun_Magnum.transform.FindChild ("Damage").FindChild ("Text").GetComponent<Text> ().text = (Game_Stats.Parametr_Damage + 3 + Game_Stats.is_Magnum_Level).ToString ();
 			Gun_Magnum.transform.FindChild ("Capacity").FindChild ("Text").GetComponent<Text> ().text = (4 + Game_Stats.is_Magnum_Level).ToString ();
 			// The formula must match Refresh. At level 4 with Parametr_Speed 0 this gives 2+4 = 6.
-			int Reload1 = 2 + Game_Stats.is_Magnum_Level - Game_Stats.Parametr_Speed;
-			if (Reload1 <= 0)
+			int Reload = 2 + Game_Stats.is_Magnum_Level - Game_Stats.Parametr_Speed;
+			if (Reload <= 0)
 				Gun_Magnum.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = "1";
 			else
-				Gun_Magnum.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload1.ToString ();
+				Gun_Magnum.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload.ToString ();
 
 			SetRefreshGun.GetComponent<Play_Ammunity> ().RefreshGun ();
 		}
@@ -351,11 +351,11 @@ public class inWorkshop : MonoBehaviour
 			Gun_Desert.transform.FindChild ("Level").GetComponent<Text> ().text = Game_Stats.is_DesertEagle_Level.ToString ();
 			Gun_Desert.transform.FindChild ("Damage").FindChild ("Text").GetComponent<Text> ().text = (Game_Stats.Parametr_Damage + 4 + Game_Stats.is_DesertEagle_Level).ToString ();
 			Gun_Desert.transform.FindChild ("Capacity").FindChild ("Text").GetComponent<Text> ().text = (5 + Game_Stats.is_DesertEagle_Level * 2).ToString ();
-			int Reload1 = 3 + Game_Stats.is_DesertEagle_Level - Game_Stats.Parametr_Speed;
-			if (Reload1 <= 0)
+			int Reload = 3 + Game_Stats.is_DesertEagle_Level - Game_Stats.Parametr_Speed;
+			if (Reload <= 0)
 				Gun_Desert.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = "1";
 			else
-				Gun_Desert.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload1.ToString ();
+				Gun_Desert.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload.ToString ();
 
 			SetRefreshGun.GetComponent<Play_Ammunity> ().RefreshGun ();
 		}
@@ -374,11 +374,11 @@ public class inWorkshop : MonoBehaviour
 			Gun_UZI.transform.FindChild ("Level").GetComponent<Text> ().text = Game_Stats.is_Uzi_Level.ToString ();
 			Gun_UZI.transform.FindChild ("Damage").FindChild ("Text").GetComponent<Text> ().text = (Game_Stats.Parametr_Damage + 1 + Game_Stats.is_Uzi_Level).ToString ();
 			Gun_UZI.transform.FindChild ("Capacity").FindChild ("Text").GetComponent<Text> ().text = (15 + Game_Stats.is_Uzi_Level * 5).ToString ();
-			int Reload1 = 4 + Game_Stats.is_Uzi_Level - Game_Stats.Parametr_Speed;
-			if (Reload1 <= 0)
+			int Reload = 4 + Game_Stats.is_Uzi_Level - Game_Stats.Parametr_Speed;
+			if (Reload <= 0)
 				Gun_UZI.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = "1";
 			else
-				Gun_UZI.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload1.ToString ();
+				Gun_UZI.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload.ToString ();
 
 			SetRefreshGun.GetComponent<Play_Ammunity> ().RefreshGun ();
 		}
@@ -399,11 +399,11 @@ public class inWorkshop : MonoBehaviour
 			// At level 5 the capacity is 10+50 = 60. The upgrade check keeps the level from going
 			// past 5.
 			Gun_AssaultRifle.transform.FindChild ("Capacity").FindChild ("Text").GetComponent<Text> ().text = (10 + Game_Stats.is_AssaultRifle_Level * 10).ToString ();
-			int Reload1 = 10 - Game_Stats.is_AssaultRifle_Level - Game_Stats.Parametr_Speed;
-			if (Reload1 <= 0)
+			int Reload = 10 - Game_Stats.is_AssaultRifle_Level - Game_Stats.Parametr_Speed;
+			if (Reload <= 0)
 				Gun_AssaultRifle.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = "1";
 			else
-				Gun_AssaultRifle.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload1.ToString ();
+				Gun_AssaultRifle.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload.ToString ();
 
 			SetRefreshGun.GetComponent<Play_Ammunity> ().RefreshGun ();
 		}
@@ -422,11 +422,11 @@ public class inWorkshop : MonoBehaviour
 			Gun_SteyrAUG.transform.FindChild ("Level").GetComponent<Text> ().text = Game_Stats.is_SteyrAUG_Level.ToString ();
 			Gun_SteyrAUG.transform.FindChild ("Damage").FindChild ("Text").GetComponent<Text> ().text = (Game_Stats.Parametr_Damage + 2 + Game_Stats.is_SteyrAUG_Level * 2).ToString ();
 			Gun_SteyrAUG.transform.FindChild ("Capacity").FindChild ("Text").GetComponent<Text> ().text = (15 + Game_Stats.is_SteyrAUG_Level * 5).ToString ();
-			int Reload1 = 5 + Game_Stats.is_SteyrAUG_Level - Game_Stats.Parametr_Speed;
-			if (Reload1 <= 0)
+			int Reload = 5 + Game_Stats.is_SteyrAUG_Level - Game_Stats.Parametr_Speed;
+			if (Reload <= 0)
 				Gun_SteyrAUG.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = "1";
 			else
-				Gun_SteyrAUG.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload1.ToString ();
+				Gun_SteyrAUG.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload.ToString ();
 
 			SetRefreshGun.GetComponent<Play_Ammunity> ().RefreshGun ();
 		}
@@ -446,11 +446,11 @@ public class inWorkshop : MonoBehaviour
 			Gun_DSR.transform.FindChild ("Damage").FindChild ("Text").GetComponent<Text> ().text = (Game_Stats.Parametr_Damage + 5 + Game_Stats.is_DSR_Level * 5).ToString ();
 			Gun_DSR.transform.FindChild ("Capacity").FindChild ("Text").GetComponent<Text> ().text = (Game_Stats.is_DSR_Level * 4).ToString ();
 			// Reload rises by 2 per level. Level 5 with Parametr_Speed 0 gives 20.
-			int Reload1 = 10 + Game_Stats.is_DSR_Level * 2 - Game_Stats.Parametr_Speed;
-			if (Reload1 <= 0)
+			int Reload = 10 + Game_Stats.is_DSR_Level * 2 - Game_Stats.Parametr_Speed;
+			if (Reload <= 0)
 				Gun_DSR.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = "1";
 			else
-				Gun_DSR.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload1.ToString ();
+				Gun_DSR.transform.FindChild ("Reload").FindChild ("Text").GetComponent<Text> ().text = Reload.ToString ();
 
 			SetRefreshGun.GetComponent<Play_Ammunity> ().RefreshGun ();
 		}

@@ -14,8 +14,8 @@ public class Enemy_Create : MonoBehaviour {
         if (FinalTimer.isFinal){
             if (delay >= delayTime)
             {
-                int Numbor_Zombie =  Random.Range(0, Zombies.Length);
-                Instantiate(Zombies[Numbor_Zombie], gameObject.transform.position, gameObject.transform.rotation);
+                int NumberZombie =  Random.Range(0, Zombies.Length);
+                Instantiate(Zombies[NumberZombie], gameObject.transform.position, gameObject.transform.rotation);
 
                 delay = 0;
 
@@ -30,8 +30,8 @@ public class Enemy_Create : MonoBehaviour {
             // Game_Stats.lastZombie.
             if(inGame != Game_Stats.lastZombie)
             {
-                int Numbor_Zombie = Random.Range(0, Zombies.Length);
-                Instantiate(Zombies[Numbor_Zombie], gameObject.transform.position, gameObject.transform.rotation);
+                int NumberZombie = Random.Range(0, Zombies.Length);
+                Instantiate(Zombies[NumberZombie], gameObject.transform.position, gameObject.transform.rotation);
                 inGame++;
                 delay = 0;
             }

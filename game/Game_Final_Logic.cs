@@ -18,7 +18,7 @@ public class Game_Final_Logic : MonoBehaviour {
 	public GameObject TextSpares;
 	public GameObject TextDeadText;
 
-	private string[] str = {"No shotgun? Automatic weapons are not worse than a shotgun!",
+	private string[] Tips = {"No shotgun? Automatic weapons are not worse than a shotgun!",
 		"Everywhere infected? Try to drink beer!",
 		"Medication is very good during the fight, it is a pity that lie in the medicine cabinet, and are expensive.",
 		"And what if you stand near the cabinet with a weapon, and try to choose the weapon again?",
@@ -29,8 +29,8 @@ public class Game_Final_Logic : MonoBehaviour {
 
 	void Start(){
 		// Random.Range with int arguments excludes the upper bound, so any index from 0 to
-		// str.Length - 1 can be picked.
-		TextDeadText.GetComponent<Text> ().text = str [Random.Range(0, str.Length)];
+		// Tips.Length - 1 can be picked.
+		TextDeadText.GetComponent<Text> ().text = Tips [Random.Range(0, Tips.Length)];
 		TextHealth.GetComponent<Text> ().text = Game_Stats.Parametr_Health.ToString ();
 		TextDamage.GetComponent<Text> ().text = Game_Stats.Parametr_Damage.ToString ();
 		TextAccuracy.GetComponent<Text> ().text = Game_Stats.Parametr_Accuracy.ToString ();

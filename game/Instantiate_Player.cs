@@ -13,9 +13,9 @@ public class Instantiate_Player : MonoBehaviour {
 	void Awake () 
 	{			
 		//Создаем префаб в нужных координатах
-		GameObject GM = Instantiate(PlayerPrefab, new Vector3(0, 2.2f, 0), Quaternion.identity);		
+		GameObject Player = Instantiate(PlayerPrefab, new Vector3(0, 2.2f, 0), Quaternion.identity);		
 
 		//Отражаем объект по оси x
-		GM.transform.localScale = new Vector3(GM.transform.localScale.x * -1, GM.transform.localScale.y, GM.transform.localScale.z);
+		Player.transform.localScale = new Vector3(Player.transform.localScale.x * -1, Player.transform.localScale.y, Player.transform.localScale.z);
 	}
 }

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class Menu_Lightning : MonoBehaviour {
 	//Во сколько времени происходит молния
-	private float _timeount;
+	private float _timeout;
 
 	//Спрайты молнии
 	public Sprite[] Lightning_Sprits = new Sprite[4];
@@ -32,7 +32,7 @@ public class Menu_Lightning : MonoBehaviour {
 	/// </summary>
 	void Update () {
 		//Если прошло нужное время
-		if (_timeount <= Time.time)
+		if (_timeout <= Time.time)
 		{
 			//Устанавливаем молнию в случайно место
 			ResetLightningPosition();
@@ -56,7 +56,7 @@ public class Menu_Lightning : MonoBehaviour {
 	void ResetTimeout()
 	{
 		//На сколько должно быть задержки перед наступлением молнии
-		_timeount = Random.Range(5f, 12f) + Time.time;
+		_timeout = Random.Range(5f, 12f) + Time.time;
 	}
 
 	//Устанавливаем молнию в случайно место

@@ -234,7 +234,7 @@ public void PlayNowGunSound(GameObject Sound)
   Instant.transform.parent = SetGun.transform;
   Game_Stats.DinamicAttack = false;
 
-  RemissionScale(Instant);
+  MirrorScale(Instant);
   GetComponent<Player_Attack>().AttackZone = Instant.transform.FindChild("AttackZone").gameObject;
   }
 
@@ -244,7 +244,7 @@ public void PlayNowGunSound(GameObject Sound)
   GameObject Instant = Instantiate(Weapon_Glock, SetGun.transform.position, SetGun.transform.rotation);
   Instant.transform.parent = SetGun.transform;
   Game_Stats.DinamicAttack = false;
-  RemissionScale(Instant);
+  MirrorScale(Instant);
   GetComponent<Player_Attack>().AttackZone = Instant.transform.FindChild("AttackZone").gameObject;
   }
 
@@ -254,7 +254,7 @@ public void PlayNowGunSound(GameObject Sound)
   GameObject Instant = Instantiate(Weapon_Storm, SetGun.transform.position, SetGun.transform.rotation);
   Instant.transform.parent = SetGun.transform;
   Game_Stats.DinamicAttack = false;
-  RemissionScale(Instant);
+  MirrorScale(Instant);
   GetComponent<Player_Attack>().AttackZone = Instant.transform.FindChild("AttackZone").gameObject;
   }
 
@@ -264,7 +264,7 @@ public void PlayNowGunSound(GameObject Sound)
   GameObject Instant = Instantiate(Weapon_Magnum, SetGun.transform.position, SetGun.transform.rotation);
   Instant.transform.parent = SetGun.transform;
   Game_Stats.DinamicAttack = false;
-  RemissionScale(Instant);
+  MirrorScale(Instant);
   GetComponent<Player_Attack>().AttackZone = Instant.transform.FindChild("AttackZone").gameObject;
   }
 
@@ -274,7 +274,7 @@ public void PlayNowGunSound(GameObject Sound)
   GameObject Instant = Instantiate(Weapon_DesertEagle, SetGun.transform.position, SetGun.transform.rotation);
   Instant.transform.parent = SetGun.transform;
   Game_Stats.DinamicAttack = false;
-  RemissionScale(Instant);
+  MirrorScale(Instant);
   GetComponent<Player_Attack>().AttackZone = Instant.transform.FindChild("AttackZone").gameObject;
   }
 
@@ -284,7 +284,7 @@ public void PlayNowGunSound(GameObject Sound)
   GameObject Instant = Instantiate(Weapon_Uzi, SetGun.transform.position, SetGun.transform.rotation);
   Instant.transform.parent = SetGun.transform;
   Game_Stats.DinamicAttack = true;
-  RemissionScale(Instant);
+  MirrorScale(Instant);
   GetComponent<Player_Attack>().AttackZone = Instant.transform.FindChild("AttackZone").gameObject;
   }
 
@@ -294,7 +294,7 @@ public void PlayNowGunSound(GameObject Sound)
   GameObject Instant = Instantiate(Weapon_AssaultRifl, SetGun.transform.position, SetGun.transform.rotation);
   Instant.transform.parent = SetGun.transform;
   Game_Stats.DinamicAttack = true;
-  RemissionScale(Instant);
+  MirrorScale(Instant);
   GetComponent<Player_Attack>().AttackZone = Instant.transform.FindChild("AttackZone").gameObject;
   }
 
@@ -304,7 +304,7 @@ public void PlayNowGunSound(GameObject Sound)
   GameObject Instant = Instantiate(Weapon_SteyrAUG, SetGun.transform.position, SetGun.transform.rotation);
   Instant.transform.parent = SetGun.transform;
   Game_Stats.DinamicAttack = true;
-  RemissionScale(Instant);
+  MirrorScale(Instant);
   GetComponent<Player_Attack>().AttackZone = Instant.transform.FindChild("AttackZone").gameObject;
   }
 
@@ -314,7 +314,7 @@ public void PlayNowGunSound(GameObject Sound)
   GameObject Instant = Instantiate(Weapon_DSR, SetGun.transform.position, SetGun.transform.rotation);
   Instant.transform.parent = SetGun.transform;
   Game_Stats.DinamicAttack = false;
-  RemissionScale(Instant);
+  MirrorScale(Instant);
   GetComponent<Player_Attack>().AttackZone = Instant.transform.FindChild("AttackZone").gameObject;
   }
 // If no gun flag is set the sound stays as the previous selection.
@@ -325,7 +325,7 @@ NowGunSound = SetGunSound;
 /// <summary>
 /// Mirrors a new gun when the player sprite is flipped, so it faces the same way as the player.
 /// </summary>
-void RemissionScale(GameObject obj)
+void MirrorScale(GameObject obj)
 {
 Vector3 player = GameObject.FindGameObjectWithTag("Player").transform.localScale;
 if(player.x < 0)

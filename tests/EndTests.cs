@@ -144,7 +144,7 @@ public class EndTests : SceneTest {
 		Game_Stats.Money = 300;
 		Game_Stats.Spares = 12;
 		EngineHost.Frame();
-		string[] tips = (string[])typeof(Game_Final_Logic).GetField("str", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(summary);
+		string[] tips = (string[])typeof(Game_Final_Logic).GetField("Tips", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(summary);
 		Assert.Contains(summary.TextDeadText.GetComponent<Text>().text, tips);
 		Assert.Equal(new[] { "1", "2", "3", "4", "5", "6", "77", "42", "300", "12" }, new[] { summary.TextHealth, summary.TextDamage,
 			summary.TextAccuracy, summary.TextSpeed, summary.TextEducate, summary.TextNight, summary.TextKilledZombies,

@@ -199,7 +199,7 @@ if(Game_Stats.Gun_cur_Ammunity > 0)
                                  Game_Stats.Gun_cur_Ammunity -=1;
           }else
           {
-          delayAttack += 1 * Time.deltaTime;
+          delayAttack += Time.deltaTime;
           }
         }
         

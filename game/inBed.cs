@@ -41,8 +41,6 @@ public class inBed : MonoBehaviour {
 	{
 		// Clears the beer effect and attack block so nothing carries into the menu scene.
 		Game_Stats.BeerEffect = false;
-
-		Game_Stats.BeerEffect = false;
 		Game_Stats.IsNOTAttack = false;
 		SceneSound.GetComponent<AudioSource>().PlayOneShot(EndNight);
 		Close();

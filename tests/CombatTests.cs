@@ -1,4 +1,4 @@
-// The Play scene's combat jobs P6 to P9.
+// The Play scene's combat jobs: shooting, bullets, zombie waves, zombies and barricades.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

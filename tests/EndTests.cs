@@ -1,4 +1,4 @@
-// The end of a night and of the game: jobs E1 to E4.
+// The end of a night and of the game: the bed, death, the game-over screen and the final wave.
 using System.Linq;
 using System.Reflection;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// The home jobs H1 to H6.
+// The home jobs: active elements, bookcase, build plan, phone, weapon cupboard and workshop.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// The menu scene's jobs M1 to M6.
+// The menu scene's jobs: scene routing, new game, continue, menu buttons, lightning and music.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -1,4 +1,5 @@
-// The Play scene's jobs P1 to P5 and P10 to P12.
+// The Play scene's other jobs: night start, move buttons, walking, stairs, camera, health,
+// medkit and beer, resources.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
